@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class ScrollingUVs_PDS : MonoBehaviour
+{
+    public int materialIndex = 0;
+    public Vector2 uvAnimationRate = new Vector2(1.0f, 0.0f);
+    public string textureName = "_MainTex";
+
+    private Vector2 uvOffset = Vector2.zero;
+
+	private void LateUpdate() 
+    {
+        // The offset keeps growing even while the renderer is disabled, so scrolling resumes
+        // further along.
+        uvOffset += (uvAnimationRate * Time.deltaTime);
+        if (GetComponent<Renderer>().enabled)
+        {
+            GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(textureName, uvOffset);
+        }
+    }
+}
