@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Audio;
+
+namespace Host
+{
+    /// <summary>
+    /// The host's part of each scene, Unity's scene files in short: the objects that hold the game's
+    /// components, in Awake order, the AudioSources of the objects whose code reads several, and the
+    /// Inspector references that the code reads but never assigns. UI objects are made by the
+    /// stand-in when the code looks them up.
+    /// </summary>
+    public static class Scenes
+    {
+        static readonly Type[] Generic = { typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition) };
+
+        public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action>
+        {
+            ["Title"] = () => System(typeof(Introduction), typeof(SceneTransition), typeof(MyMonster), typeof(Player), typeof(Message),
+                typeof(Audio), typeof(Help), typeof(URL)),
+            ["Entrance"] = () =>
+            {
+                System(typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition), typeof(EntranceInputForm), typeof(EntranceTalk));
+                Objects("MonsterData", typeof(Bitcoin));
+            },
+            ["Farm"] = () =>
+            {
+                Sources("Audio/FarmBGM", 3);
+                Objects("MonsterData", typeof(EnemyBitcoin));
+                System(typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition), typeof(Date), typeof(FoodItem),
+                    typeof(FarmUI), typeof(FarmSetMonster), typeof(FarmSkill), typeof(FarmAudio), typeof(Rest), typeof(Training),
+                    typeof(Uninstall), typeof(URL), typeof(ShopItem), typeof(Asset), typeof(UnlockMonsterSkill), typeof(BitcoinSkill),
+                    typeof(RippleSkill), typeof(Tournament), typeof(DailyBonus), typeof(OnlineShop), typeof(AgeCalculation), typeof(Help),
+                    typeof(Audio), typeof(FarmTalk));
+                Mixer<Audio>();
+            },
+            ["Town"] = () => System(Generic),
+            ["Market"] = () =>
+            {
+                Objects("MonsterData", typeof(Bitcoin));
+                System(Generic);
+                System(typeof(Asset), typeof(FarmSetMonster), typeof(EntranceInputForm), typeof(BuyMonster), typeof(SellMonster));
+            },
+            ["Workshop"] = () =>
+            {
+                System(Generic);
+                System(typeof(SaveMonster), typeof(LoadMonster), typeof(DeleteMonster), typeof(UnionMonster), typeof(WorkshopSetMonster));
+            },
+            ["TrainingLife"] = TrainingScene,
+            ["TrainingPower"] = TrainingScene,
+            ["TrainingWisdom"] = TrainingScene,
+            ["TrainingHit"] = TrainingScene,
+            ["TrainingAvoidance"] = TrainingScene,
+            ["TrainingRobustness"] = TrainingScene,
+            ["BattleTalk"] = () =>
+            {
+                BattleSources();
+                Objects("MonsterData", typeof(EnemyBitcoin));
+                System(Generic);
+                System(typeof(Date), typeof(Tournament), typeof(URL), typeof(BattleTalkAudio), typeof(BattleTalk));
+                Mixer<BattleTalkAudio>();
+            },
+            ["Battle"] = () =>
+            {
+                BattleSources();
+                Objects("MonsterData", typeof(Bitcoin), typeof(Ripple));
+                System(Generic);
+                System(typeof(EnemyMonster), typeof(Date), typeof(Tournament), typeof(Training), typeof(BattleSetMonster), typeof(BattleAudio),
+                    typeof(BattleUI), typeof(BattleButton), typeof(BattleAI), typeof(BattleAP), typeof(BattleTimer), typeof(BattleCamera),
+                    typeof(BattleAnimation), typeof(BattleSkill), typeof(BattleSkillChangeColor), typeof(BattleDamage), typeof(BattleJudge),
+                    typeof(MonsterController));
+                Mixer<BattleAudio>();
+                var colors = GameObject.Find("GameSystem").GetComponent<BattleSkillChangeColor>();
+                foreach (var field in new[] { "red", "orange", "green", "grey", "orangeName", "greenName", "greyName" })
+                {
+                    Inspect(colors, field, new Sprite { name = field });
+                }
+            },
+            ["Dead"] = () =>
+            {
+                Sources("Audio/DeadBGM", 2);
+                System(Generic);
+                System(typeof(DeadAudio), typeof(DeadTalk));
+            },
+            ["Funeral"] = () =>
+            {
+                Sources("Audio/DeadBGM", 2);
+                System(Generic);
+                System(typeof(URL), typeof(FuneralAudio), typeof(FuneralTalk));
+            },
+            ["CharaSelect"] = () =>
+            {
+                Objects("MonsterData", typeof(Bitcoin), typeof(Ripple));
+                var form = System(typeof(NameInputForm), typeof(CharaSelect)).GetComponent<NameInputForm>();
+                form.inputField = Session.Resolve("Canvas/InputPanel/InputField").GetComponent<UnityEngine.UI.InputField>();
+            },
+            ["CameraMove"] = () =>
+            {
+                Objects("Object1").transform.position = new Vector3(95, 0, 0);
+                Objects("Object2").transform.position = new Vector3(105, 0, 0);
+                Objects("MidPoint/Main Camera").transform.position = new Vector3(100, 2, -10);
+                Objects("GameSystem", typeof(CameraMove));
+            },
+        };
+
+        /// <summary>Builds the named scene; false when the table has no such scene.</summary>
+        public static bool Build(string name)
+        {
+            if (!Table.TryGetValue(name, out var build)) return false;
+            build();
+            return true;
+        }
+
+        static void TrainingScene()
+        {
+            Sources("Audio/TrainingBGM", 2);
+            System(Generic);
+            System(typeof(Date), typeof(Training), typeof(TrainingAudio), typeof(TrainingAnimation));
+        }
+
+        static void BattleSources()
+        {
+            Sources("Audio/BattleBGM", 6);
+            Sources("Audio/Fanfare", 4);
+            Sources("Audio/BattleSE", 12);
+        }
+
+        static GameObject System(params Type[] components)
+        {
+            return Objects("GameSystem", components);
+        }
+
+        /// <summary>The object at the path, with the components added in this order.</summary>
+        public static GameObject Objects(string path, params Type[] components)
+        {
+            var go = Session.Resolve(path);
+            foreach (var type in components) go.AddComponent(type);
+            return go;
+        }
+
+        static void Sources(string path, int count)
+        {
+            var go = Session.Resolve(path);
+            for (int i = 0; i < count; i++) go.AddComponent<AudioSource>().clip = new AudioClip { name = path + "/" + i };
+        }
+
+        static void Mixer<T>() where T : Component
+        {
+            Inspect(GameObject.Find("GameSystem").GetComponent<T>(), "AM", new AudioMixer { name = "AudioMixer" });
+        }
+
+        static void Inspect(object component, string field, object value)
+        {
+            component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
+        }
+    }
+}
