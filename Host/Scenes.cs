@@ -88,7 +88,7 @@ namespace Host
             {
                 Sources("Audio/DeadBGM", 2);
                 System(Generic);
-                System(typeof(URL), typeof(FuneralAudio), typeof(FuneralTalk));
+                System(typeof(FuneralTalk), typeof(FuneralAudio), typeof(URL));
             },
             ["CharaSelect"] = () =>
             {
