@@ -24,6 +24,9 @@ namespace Host
             {
                 System(typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition), typeof(EntranceInputForm), typeof(EntranceTalk));
                 Objects("MonsterData", typeof(Bitcoin));
+                // The name form and the questions open when FIA asks.
+                Session.Resolve("Canvas/InputForm").SetActive(false);
+                Session.Resolve("Canvas/Question").SetActive(false);
             },
             ["Farm"] = () =>
             {
