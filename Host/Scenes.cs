@@ -74,6 +74,7 @@ namespace Host
                     typeof(BattleUI), typeof(BattleButton), typeof(BattleAI), typeof(BattleAP), typeof(BattleTimer), typeof(BattleCamera),
                     typeof(BattleAnimation), typeof(BattleSkill), typeof(BattleSkillChangeColor), typeof(BattleDamage), typeof(BattleJudge),
                     typeof(MonsterController));
+                Objects("Monster2/BITCOIN", typeof(MonsterAnimation));
                 Mixer<BattleAudio>();
                 var colors = GameObject.Find("GameSystem").GetComponent<BattleSkillChangeColor>();
                 foreach (var field in new[] { "red", "orange", "green", "grey", "orangeName", "greenName", "greyName" })
@@ -96,6 +97,7 @@ namespace Host
             ["CharaSelect"] = () =>
             {
                 Objects("MonsterData", typeof(Bitcoin), typeof(Ripple));
+                Session.Resolve("Canvas/InputPanel").SetActive(false);
                 var form = System(typeof(NameInputForm), typeof(CharaSelect)).GetComponent<NameInputForm>();
                 form.inputField = Session.Resolve("Canvas/InputPanel/InputField").GetComponent<UnityEngine.UI.InputField>();
             },
@@ -103,8 +105,10 @@ namespace Host
             {
                 Objects("Object1").transform.position = new Vector3(95, 0, 0);
                 Objects("Object2").transform.position = new Vector3(105, 0, 0);
+                Objects("MidPoint").transform.position = new Vector3(100, 0, 0);
                 Objects("MidPoint/Main Camera").transform.position = new Vector3(100, 2, -10);
                 Objects("GameSystem", typeof(CameraMove));
+                Objects("Effect", typeof(ScrollingUVs_PDS));
             },
         };
 

@@ -152,6 +152,20 @@ namespace Host
                 {
                     output.AppendLine("playing: " + (source.clip != null ? source.clip.name : PathOf(go)));
                 }
+                // What the screen shows of the 3D scene: the camera and its pivot, animation triggers, scrolled textures.
+                var pivot = go.transform.parent;
+                if (go.name == "Main Camera" && pivot != null)
+                {
+                    output.AppendLine("camera: " + PathOf(go) + " at " + go.transform.position + ", pivot at " + pivot.position + ", pivot yaw " + pivot.eulerAngles.y.ToString("F1", CultureInfo.InvariantCulture));
+                }
+                foreach (var animator in go.GetComponents<Animator>().Where(a => a.Triggers.Count > 0))
+                {
+                    output.AppendLine("animator: " + PathOf(go) + ": " + string.Join(", ", animator.Triggers));
+                }
+                foreach (var renderer in go.GetComponents<Renderer>())
+                {
+                    output.AppendLine("texture offset: " + PathOf(go) + ": " + renderer.materials[0].GetTextureOffset("_MainTex"));
+                }
             }
             var box = Resolve("Canvas/MessageBox/CharaMessageBox");
             if (box.activeInHierarchy && box.transform.Find("Text").GetComponent<Text>().text != "")
