@@ -52,6 +52,11 @@ namespace Host
                         Resolve(pt[0]).GetComponent<InputField>().text = pt.Length > 1 ? pt[1] : "";
                         Frames(1);
                         break;
+                    case "slide":
+                        string[] ps = rest.Split(' ', 2);
+                        Resolve(ps[0]).GetComponent<Slider>().value = float.Parse(ps[1], CultureInfo.InvariantCulture);
+                        Frames(1);
+                        break;
                     case "click":
                         for (int i = 0; i < (rest == "" ? 1 : int.Parse(rest)); i++)
                         {

@@ -71,6 +71,8 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
+    public delegate void UnityAction<T0>(T0 arg0);
+
     public class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
@@ -80,6 +82,18 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             foreach (var l in listeners.ToArray()) l();
+        }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var l in listeners.ToArray()) l(arg0);
         }
     }
 }
@@ -132,6 +146,11 @@ namespace UnityEngine.UI
     {
         float min, max = 1f, current;
 
+        public class SliderEvent : Events.UnityEvent<float> { }
+
+        /// <summary>Runs when the value changes, by the player or by code, as Unity's does.</summary>
+        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+
         public float minValue
         {
             get { return min; }
@@ -147,7 +166,12 @@ namespace UnityEngine.UI
         public float value
         {
             get { return current; }
-            set { current = value < min ? min : value > max ? max : value; }
+            set
+            {
+                float old = current;
+                current = value < min ? min : value > max ? max : value;
+                if (current != old) onValueChanged.Invoke(current);
+            }
         }
     }
 
