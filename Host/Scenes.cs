@@ -18,8 +18,13 @@ namespace Host
 
         public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action>
         {
-            ["Title"] = () => System(typeof(Introduction), typeof(SceneTransition), typeof(MyMonster), typeof(Player), typeof(Message),
-                typeof(Audio), typeof(Help), typeof(URL)),
+            ["Title"] = () =>
+            {
+                System(typeof(Introduction), typeof(SceneTransition), typeof(MyMonster), typeof(Player), typeof(Message),
+                    typeof(Audio), typeof(Help), typeof(URL));
+                Mixer<Audio>();
+                Sliders<Audio>();
+            },
             ["Entrance"] = () =>
             {
                 System(typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition), typeof(EntranceInputForm), typeof(EntranceTalk));
@@ -29,12 +34,14 @@ namespace Host
             {
                 Sources("Audio/FarmBGM", 3);
                 Objects("MonsterData", typeof(EnemyBitcoin));
+                // FarmTalk last: the fade to Dead that its Start begins must follow FarmUI's fade-in.
                 System(typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition), typeof(Date), typeof(FoodItem),
                     typeof(FarmUI), typeof(FarmSetMonster), typeof(FarmSkill), typeof(FarmAudio), typeof(Rest), typeof(Training),
                     typeof(Uninstall), typeof(URL), typeof(ShopItem), typeof(Asset), typeof(UnlockMonsterSkill), typeof(BitcoinSkill),
                     typeof(RippleSkill), typeof(Tournament), typeof(DailyBonus), typeof(OnlineShop), typeof(AgeCalculation), typeof(Help),
                     typeof(Audio), typeof(FarmTalk));
                 Mixer<Audio>();
+                Sliders<Audio>();
             },
             ["Town"] = () => System(Generic),
             ["Market"] = () =>
@@ -149,6 +156,23 @@ namespace Host
         static void Mixer<T>() where T : Component
         {
             Inspect(GameObject.Find("GameSystem").GetComponent<T>(), "AM", new AudioMixer { name = "AudioMixer" });
+        }
+
+        /// <summary>
+        /// The option's volume sliders, each wired to its Adjust method as the Inspector's On Value
+        /// Changed would be; the range, in the mixer's decibels, is inferred.
+        /// </summary>
+        static void Sliders<T>() where T : Component
+        {
+            var audio = GameObject.Find("GameSystem").GetComponent<T>();
+            foreach (var name in new[] { "Master", "BGM", "SE" })
+            {
+                var slider = Session.Resolve("Canvas/Option/OptionPanel/Volume/" + name).GetComponent<UnityEngine.UI.Slider>();
+                slider.minValue = -80;
+                slider.maxValue = 0;
+                slider.onValueChanged.AddListener((UnityEngine.Events.UnityAction<float>)Delegate.CreateDelegate(
+                    typeof(UnityEngine.Events.UnityAction<float>), audio, "Adjust" + name));
+            }
         }
 
         static void Inspect(object component, string field, object value)
