@@ -65,6 +65,8 @@ namespace Host
             ["Battle"] = () =>
             {
                 BattleSources();
+                // The enemy faces the player: its local right is the arena's left (BattleAI moves it so).
+                Objects("Monster2").transform.eulerAngles = new Vector3(0, 180, 0);
                 Objects("MonsterData", typeof(Bitcoin), typeof(Ripple));
                 System(Generic);
                 System(typeof(EnemyMonster), typeof(Date), typeof(Tournament), typeof(Training), typeof(BattleSetMonster), typeof(BattleAudio),
