@@ -299,6 +299,8 @@ public class SceneTransition : MonoBehaviour //シーン遷移用のクラス
 
     public void BattleGiveUp()
     {
+        PlayerPrefs.SetString("judgement", "lose");
+        PlayerPrefs.SetInt("lose", PlayerPrefs.GetInt("lose") + 1);
         place = "BattleTalk";
         P.SavePlayTime();
         OnFadeOut(); //対戦前の掛け合い画面（BattleTalk）へシーン移動
