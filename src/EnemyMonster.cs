@@ -169,11 +169,7 @@ public class EnemyMonster : MonoBehaviour
         get { return life2; }
         set
         {
-            // Zero is ignored, but negative values are accepted.
-            if (value != 0)
-            {
-                life2 = value;
-            }
+            life2 = value;
         }
     }
 
