@@ -114,13 +114,11 @@ namespace UnityEngine
                 ?? Engine.roots.FirstOrDefault(r => !r.destroyed && r.name == parts[0]);
             if (root == null)
             {
-                // Only a path that names a root can be made; a plain name is looked up anywhere.
-                if (parts.Length == 1)
-                {
-                    var any = Engine.AllObjects().FirstOrDefault(o => o.name == name);
-                    if (any != null) return any.activeInHierarchy ? any : null;
-                }
-                root = new GameObject(parts[0]);
+                // A name, or the first name of a path, is looked up anywhere, as Unity does ("B/C"
+                // finds A/B/C); only a path whose first name is nowhere is made, as a root.
+                var any = Engine.AllObjects().FirstOrDefault(o => o.name == parts[0]);
+                if (any != null && parts.Length == 1) return any.activeInHierarchy ? any : null;
+                root = any ?? new GameObject(parts[0]);
             }
             GameObject found = parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
             return found.activeInHierarchy ? found : null;
