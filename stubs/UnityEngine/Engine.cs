@@ -17,7 +17,7 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static bool building;
         static string pendingScene;
-        internal static float time;
+        internal static double time;
 
         /// <summary>The host's part of a scene: builds its objects; false for a name it does not know.</summary>
         public static Func<string, bool> BuildScene;
@@ -192,7 +192,7 @@ namespace UnityEngine
         readonly IEnumerator routine;
         internal readonly MonoBehaviour owner;
         internal bool done;
-        float resumeAt;
+        double resumeAt;
 
         internal Coroutine(IEnumerator routine, MonoBehaviour owner)
         {
