@@ -71,6 +71,7 @@ namespace Host
                 System(Generic);
                 System(typeof(Date), typeof(Tournament), typeof(URL), typeof(BattleTalkAudio), typeof(BattleTalk));
                 Mixer<BattleTalkAudio>();
+                Sliders<BattleTalkAudio>();
             },
             ["Battle"] = () =>
             {
@@ -85,6 +86,7 @@ namespace Host
                     typeof(MonsterController));
                 Objects("Monster2/BITCOIN", typeof(MonsterAnimation));
                 Mixer<BattleAudio>();
+                Sliders<BattleAudio>();
                 var colors = GameObject.Find("GameSystem").GetComponent<BattleSkillChangeColor>();
                 foreach (var field in new[] { "red", "orange", "green", "grey", "orangeName", "greenName", "greyName" })
                 {
