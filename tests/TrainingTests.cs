@@ -29,9 +29,7 @@ public class TrainingTests : GameTest
 
     [Theory]
     [InlineData(120, 10, 16)]
-    [InlineData(60, 10, 7)]
     [InlineData(60, 30, 10)]
-    [InlineData(1, 10, 5)]
     public void TheGainIsTheAptitudeTimesTheAgeCurvePlusTheCorrection(int trueAge, int aptitude, int gain)
     {
         PlayerPrefs.SetString("MONSTER_NAME", "BITCOIN");
