@@ -12,7 +12,7 @@ public class BattleTests : GameTest
     /// <summary>A new game with its monster in the week of the June tournaments: the E-rank cell is pressed in the Farm.</summary>
     void EnterETournament()
     {
-        Run("load Title", "call SetInitialParameter", "load Entrance", "call Bitcoin.Status");
+        NewMonster();
         PlayerPrefs.SetInt("DATE_MONTH", 6);
         PlayerPrefs.SetInt("DATE_WEEK", 4);
         Run("load Farm", "frames 20", "click 10", "call OpenTournamentPanel", "call TournamentMonthUp");

@@ -5,7 +5,7 @@ public class DeathTests : GameTest
 {
     public DeathTests()
     {
-        Run("load Title", "call SetInitialParameter", "load Entrance", "call Bitcoin.Status");
+        NewMonster();
     }
 
     /// <summary>The monster, past its lifespan (288), dies in the Farm: Dead, then the funeral talk.</summary>

@@ -40,8 +40,8 @@ public class EngineTests : GameTest
     public void EverySceneLoadsAndRunsFramesWithoutAnException()
     {
         // A game that has named its BITCOIN and entered an E-rank tournament.
-        Run("load Title", "call SetInitialParameter", "load Entrance", "call Bitcoin.Status",
-            "load Farm", "call Official_E_Rank", "call E_Rank_Status");
+        NewMonster();
+        Run("load Farm", "call Official_E_Rank", "call E_Rank_Status");
         foreach (var scene in Scenes.Table.Keys.ToList())
         {
             if (scene.StartsWith("Training")) PlayerPrefs.SetString("trainingMenu", scene.Substring(8).ToUpper());

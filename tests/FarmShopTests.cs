@@ -13,7 +13,7 @@ public class FarmShopTests : GameTest
     /// <summary>A named BITCOIN reaches the Farm; the prefs given are stored first.</summary>
     void ToFarm(params (string key, object value)[] prefs)
     {
-        Run("load Title", "call SetInitialParameter", "load Entrance", "call Bitcoin.Status");
+        NewMonster();
         foreach (var p in prefs)
         {
             if (p.value is int i) PlayerPrefs.SetInt(p.key, i);

@@ -12,7 +12,8 @@ public class FarmTests : GameTest
     /// <summary>A new game whose monster is named, as the Entrance leaves it, then the Farm.</summary>
     void Farm(params (string key, int value)[] stored)
     {
-        Run("load Title", "call SetInitialParameter", "load Entrance", "call Bitcoin.Status", "call Bitcoin.SetSkill");
+        NewMonster();
+        Run("call Bitcoin.SetSkill");
         PlayerPrefs.SetString("PLAYER_NAME", "Taro");
         PlayerPrefs.SetString("NICKNAME", "Bit");
         PlayerPrefs.SetInt("continueButton", 1);

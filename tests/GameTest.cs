@@ -27,6 +27,12 @@ public abstract class GameTest : IDisposable
         return Log;
     }
 
+    /// <summary>A new game with its BITCOIN stored, as the Entrance stores it.</summary>
+    protected void NewMonster()
+    {
+        Run("load Title", "call SetInitialParameter", "load Entrance", "call Bitcoin.Status");
+    }
+
     protected static string TextAt(string path) { return Session.Resolve(path).GetComponent<Text>().text; }
 
     protected static bool Active(string path) { return Session.Resolve(path).activeInHierarchy; }

@@ -12,8 +12,7 @@ public class TrainingTests : GameTest
     [InlineData("Robustness", "ROBUSTNESS", "丈夫さ")]
     public void TrainingRaisesTheStatAdvancesTheWeekAndReturnsToTheFarm(string training, string stat, string label)
     {
-        Game.Start();
-        Run("call SetInitialParameter", "load Entrance", "call Bitcoin.Status");
+        NewMonster();
         PlayerPrefs.SetInt("TRUE_AGE", 120); // the peak age: the gain is the aptitude + 6
         int old = PlayerPrefs.GetInt(stat), gain = PlayerPrefs.GetInt(stat + "_GC_APTITUDE") + 6;
         Run("load Farm", "frames 50", "click 5", "call Go" + training + "Training", "frames 700");
