@@ -22,8 +22,7 @@ namespace Host
             {
                 System(typeof(Introduction), typeof(SceneTransition), typeof(MyMonster), typeof(Player), typeof(Message),
                     typeof(Audio), typeof(Help), typeof(URL));
-                Mixer<Audio>();
-                Sliders<Audio>();
+                Options<Audio>();
             },
             ["Entrance"] = () =>
             {
@@ -43,8 +42,7 @@ namespace Host
                     typeof(Uninstall), typeof(URL), typeof(ShopItem), typeof(Asset), typeof(UnlockMonsterSkill), typeof(BitcoinSkill),
                     typeof(RippleSkill), typeof(Tournament), typeof(DailyBonus), typeof(OnlineShop), typeof(AgeCalculation), typeof(Help),
                     typeof(Audio), typeof(FarmTalk));
-                Mixer<Audio>();
-                Sliders<Audio>();
+                Options<Audio>();
             },
             ["Town"] = () => System(Generic),
             ["Market"] = () =>
@@ -70,8 +68,7 @@ namespace Host
                 Objects("MonsterData", typeof(EnemyBitcoin));
                 System(Generic);
                 System(typeof(Date), typeof(Tournament), typeof(URL), typeof(BattleTalkAudio), typeof(BattleTalk));
-                Mixer<BattleTalkAudio>();
-                Sliders<BattleTalkAudio>();
+                Options<BattleTalkAudio>();
             },
             ["Battle"] = () =>
             {
@@ -85,8 +82,7 @@ namespace Host
                     typeof(BattleAnimation), typeof(BattleSkill), typeof(BattleSkillChangeColor), typeof(BattleDamage), typeof(BattleJudge),
                     typeof(MonsterController));
                 Objects("Monster2/BITCOIN", typeof(MonsterAnimation));
-                Mixer<BattleAudio>();
-                Sliders<BattleAudio>();
+                Options<BattleAudio>();
                 var colors = GameObject.Find("GameSystem").GetComponent<BattleSkillChangeColor>();
                 foreach (var field in new[] { "red", "orange", "green", "grey", "orangeName", "greenName", "greyName" })
                 {
@@ -164,18 +160,15 @@ namespace Host
             for (int i = 0; i < count; i++) go.AddComponent<AudioSource>().clip = new AudioClip { name = path + "/" + i };
         }
 
-        static void Mixer<T>() where T : Component
-        {
-            Inspect(GameObject.Find("GameSystem").GetComponent<T>(), "AM", new AudioMixer { name = "AudioMixer" });
-        }
-
         /// <summary>
-        /// The option's volume sliders, each wired to its Adjust method as the Inspector's On Value
-        /// Changed would be; the range, in the mixer's decibels, is inferred.
+        /// The audio component's mixer, and the option's volume sliders, each wired to its Adjust
+        /// method as the Inspector's On Value Changed would be; the range, in the mixer's decibels,
+        /// is inferred.
         /// </summary>
-        static void Sliders<T>() where T : Component
+        static void Options<T>() where T : Component
         {
             var audio = GameObject.Find("GameSystem").GetComponent<T>();
+            Inspect(audio, "AM", new AudioMixer { name = "AudioMixer" });
             foreach (var name in new[] { "Master", "BGM", "SE" })
             {
                 var slider = Session.Resolve("Canvas/Option/OptionPanel/Volume/" + name).GetComponent<UnityEngine.UI.Slider>();
