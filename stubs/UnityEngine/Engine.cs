@@ -13,7 +13,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        static readonly List<MonoBehaviour> started = new List<MonoBehaviour>();
+        static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static bool building;
         static string pendingScene;
@@ -86,9 +86,7 @@ namespace UnityEngine
             Input.BeginFrame();
             foreach (var mb in Live())
             {
-                if (started.Contains(mb)) continue;
-                started.Add(mb);
-                Call(mb, "Start");
+                if (started.Add(mb)) Call(mb, "Start");
             }
             foreach (var mb in Live()) if (started.Contains(mb)) Call(mb, "Update");
             foreach (var mb in Live()) if (started.Contains(mb)) Call(mb, "LateUpdate");
@@ -117,7 +115,7 @@ namespace UnityEngine
             {
                 if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
                 roots.Remove(go);
-                foreach (var t in new[] { go }.Concat(go.transform.children.Select(c => c.gameObject)).ToList()) MarkDestroyed(t);
+                MarkDestroyed(go);
             }
             else if (o is Component c)
             {
