@@ -57,7 +57,7 @@ public class FarmAudio : MonoBehaviour
     }
 
     /// <summary>
-    /// Only FARM_STANDARD is handled; the rest and escape tracks cannot be stopped here.
+    /// Stops the standard or the escape track; the rest track is not stopped here.
     /// </summary>
     public void StopFarmBGM(FarmBGM_List FBL)
     {
@@ -65,6 +65,9 @@ public class FarmAudio : MonoBehaviour
         {
             case FarmBGM_List.FARM_STANDARD:
                 farmBGM[0].Stop();
+                break;
+            case FarmBGM_List.FIA_ESCAPE:
+                farmBGM[2].Stop();
                 break;
             default:
                 break;

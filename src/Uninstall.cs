@@ -83,7 +83,7 @@ public class Uninstall : MonoBehaviour {
         yield return null;
         OpenCheck();
         // OpenCheck sets onCheck and only PushOnCheck clears it, so the scene waits here until the
-        // player confirms; with no confirmation the coroutine never continues.
+        // player confirms; CloseCheck on "no" ends this talk.
         yield return new WaitUntil (() => onCheck == false);
         yield return null;
         FA.PlayFarmBGM(FarmAudio.FarmBGM_List.FIA_ESCAPE);
@@ -169,8 +169,8 @@ public class Uninstall : MonoBehaviour {
     }
 
     /// <summary>
-    /// CloseCheck does not clear onCheck; PushOnCheck does so itself, so the dialogue waiting on
-    /// onCheck resumes only on confirmation.
+    /// PushOnCheck clears onCheck, so the dialogue waiting on onCheck resumes only on confirmation;
+    /// CloseCheck alone ("no") ends that dialogue.
     /// </summary>
     public void OpenCheck () {
         onCheck = true;
@@ -178,6 +178,9 @@ public class Uninstall : MonoBehaviour {
     }
 
     public void CloseCheck () {
+        if(onCheck) {
+            StopCoroutine ("PushUninstallButtonTalk");
+        }
         GameObject.Find ("Canvas").transform.Find ("Uninstall/Check").gameObject.SetActive (false);
     }
 

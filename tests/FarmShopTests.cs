@@ -131,5 +131,17 @@ public class FarmShopTests : GameTest
         Run("call PushFIA_SearchButton", "click 60");
         Assert.Equal("false", PlayerPrefs.GetString("FIA_Escape"));
         Assert.False(Active("Canvas/FIA_SearchButton"));
+        // The escape track stops; the farm music plays alone.
+        var music = Session.Resolve("Audio/FarmBGM").GetComponents<AudioSource>();
+        Assert.Equal(new[] { true, false, false }, music.Select(m => m.isPlaying));
+    }
+
+    [Fact]
+    public void NoThenYesPaysTheRewardOnce()
+    {
+        ToFarm();
+        Run("call PushUninstallButton", "click 4", "call CloseCheck", "call PushUninstallButton", "click 4", "call PushOnCheck", "click 16");
+        Run("call CloseReward", "click 20");
+        Assert.Equal((1000, "true"), (PlayerPrefs.GetInt("GOLD"), PlayerPrefs.GetString("FIA_Escape")));
     }
 }

@@ -166,6 +166,11 @@ namespace UnityEngine
         {
             coroutines.Add(co);
         }
+
+        internal static void Stop(MonoBehaviour owner, string method)
+        {
+            foreach (var co in coroutines.Where(c => c.owner == owner && c.method == method)) co.done = true;
+        }
     }
 
     public class MonoBehaviour : Behaviour
@@ -178,10 +183,16 @@ namespace UnityEngine
                 Debug.Log("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            var co = new Coroutine((IEnumerator)m.Invoke(this, null), this);
+            var co = new Coroutine((IEnumerator)m.Invoke(this, null), this, methodName);
             Engine.Add(co);
             co.Step();
             return co;
+        }
+
+        /// <summary>Ends every coroutine of this behaviour that was started by that method's name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            Engine.Stop(this, methodName);
         }
     }
 
@@ -189,13 +200,15 @@ namespace UnityEngine
     {
         readonly IEnumerator routine;
         internal readonly MonoBehaviour owner;
+        internal readonly string method;
         internal bool done;
         double resumeAt;
 
-        internal Coroutine(IEnumerator routine, MonoBehaviour owner)
+        internal Coroutine(IEnumerator routine, MonoBehaviour owner, string method)
         {
             this.routine = routine;
             this.owner = owner;
+            this.method = method;
         }
 
         internal bool Ready()
