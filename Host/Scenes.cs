@@ -9,12 +9,16 @@ namespace Host
     /// <summary>
     /// The host's part of each scene, Unity's scene files in short: the objects that hold the game's
     /// components, in Awake order, the AudioSources of the objects whose code reads several, and the
-    /// Inspector references that the code reads but never assigns. UI objects are made by the
-    /// stand-in when the code looks them up.
+    /// Inspector references that the code reads but never assigns, and the panels under Canvas that
+    /// the code opens, which start hidden. UI objects are made by the stand-in when the code looks
+    /// them up.
     /// </summary>
     public static class Scenes
     {
         static readonly Type[] Generic = { typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition) };
+
+        /// <summary>The scene's panels under Canvas that its code opens: they start hidden; show names the open ones.</summary>
+        public static readonly List<string> Panels = new List<string>();
 
         public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action>
         {
@@ -23,14 +27,14 @@ namespace Host
                 System(typeof(Introduction), typeof(SceneTransition), typeof(MyMonster), typeof(Player), typeof(Message),
                     typeof(Audio), typeof(Help), typeof(URL));
                 Options<Audio>();
+                Hide("Check", "Option", "Help");
             },
             ["Entrance"] = () =>
             {
                 System(typeof(Player), typeof(MyMonster), typeof(Message), typeof(SceneTransition), typeof(EntranceInputForm), typeof(EntranceTalk));
                 Objects("MonsterData", typeof(Bitcoin));
                 // The name form and the questions open when FIA asks.
-                Session.Resolve("Canvas/InputForm").SetActive(false);
-                Session.Resolve("Canvas/Question").SetActive(false);
+                Hide("InputForm", "Question", "Question/QuestionFadePanel");
             },
             ["Farm"] = () =>
             {
@@ -43,6 +47,11 @@ namespace Host
                     typeof(RippleSkill), typeof(Tournament), typeof(DailyBonus), typeof(OnlineShop), typeof(AgeCalculation), typeof(Help),
                     typeof(Audio), typeof(FarmTalk));
                 Options<Audio>();
+                Hide("Food/Shop", "Food/Shop/Check", "Item/Shop", "Item/Shop/ShopFadePanel", "Item/Shop/Check", "Item/Shop/Check/MoneyPrice",
+                    "Item/Shop/Check/GoldPrice", "Item/Use", "Item/Use/UseFadePanel", "Item/Use/Check", "Skill", "Skill/UnlockPanel",
+                    "Skill/UnlockFadePanel", "Skill/Scroll View/Viewport/Content/BITCOINSkill", "Skill/Scroll View/Viewport/Content/RIPPLESkill",
+                    "Tournament", "Tournament/Go", "Tournament/Quit", "OnlineShop", "OnlineShop/Reward", "Uninstall/Check", "Uninstall/Reward",
+                    "FIA_SearchButton", "MonsterStatusPanel", "Help", "Option");
             },
             ["Town"] = () => System(Generic),
             ["Market"] = () =>
@@ -50,11 +59,13 @@ namespace Host
                 Objects("MonsterData", typeof(Bitcoin));
                 System(Generic);
                 System(typeof(Asset), typeof(FarmSetMonster), typeof(EntranceInputForm), typeof(BuyMonster), typeof(SellMonster));
+                Hide("Buy", "Buy/BuyPanel/Status", "Sell", "InputForm");
             },
             ["Workshop"] = () =>
             {
                 System(Generic);
                 System(typeof(SaveMonster), typeof(LoadMonster), typeof(DeleteMonster), typeof(UnionMonster), typeof(WorkshopSetMonster));
+                Hide("Save", "Save/SavePanel/Status", "Load", "Load/LoadPanel/Status");
             },
             ["TrainingLife"] = TrainingScene,
             ["TrainingPower"] = TrainingScene,
@@ -69,6 +80,8 @@ namespace Host
                 System(Generic);
                 System(typeof(Date), typeof(Tournament), typeof(URL), typeof(BattleTalkAudio), typeof(BattleTalk));
                 Options<BattleTalkAudio>();
+                // Canvas/Option stays shown: BattleTalkAudio finds it with GameObject.Find.
+                Hide("Reward", "SNS", "End", "Option/OptionPanel", "Option/GiveUpPanel");
             },
             ["Battle"] = () =>
             {
@@ -83,6 +96,8 @@ namespace Host
                     typeof(MonsterController));
                 Objects("Monster2/BITCOIN", typeof(MonsterAnimation));
                 Options<BattleAudio>();
+                // Canvas/Option stays shown: BattleAudio finds it with GameObject.Find.
+                Hide("ReadyGO", "KO", "TimeUpText", "TimeUp", "DamagedText/Player", "DamagedText/Player2", "Option/OptionPanel", "Option/GiveUpPanel");
                 var colors = GameObject.Find("GameSystem").GetComponent<BattleSkillChangeColor>();
                 foreach (var field in new[] { "red", "orange", "green", "grey", "orangeName", "greenName", "greyName" })
                 {
@@ -100,11 +115,12 @@ namespace Host
                 Sources("Audio/DeadBGM", 2);
                 System(Generic);
                 System(typeof(FuneralTalk), typeof(FuneralAudio), typeof(URL));
+                Hide("SNS");
             },
             ["CharaSelect"] = () =>
             {
                 Objects("MonsterData", typeof(Bitcoin), typeof(Ripple));
-                Session.Resolve("Canvas/InputPanel").SetActive(false);
+                Hide("InputPanel");
                 var form = System(typeof(NameInputForm), typeof(CharaSelect)).GetComponent<NameInputForm>();
                 form.inputField = Session.Resolve("Canvas/InputPanel/InputField").GetComponent<UnityEngine.UI.InputField>();
             },
@@ -123,6 +139,7 @@ namespace Host
         public static bool Build(string name)
         {
             if (!Table.TryGetValue(name, out var build)) return false;
+            Panels.Clear();
             build();
             return true;
         }
@@ -143,7 +160,19 @@ namespace Host
 
         static GameObject System(params Type[] components)
         {
+            // The message box and the fade panel, which Message and SceneTransition open.
+            if (Array.IndexOf(components, typeof(Message)) >= 0) Hide("MessageBox/CharaMessageBox");
+            if (Array.IndexOf(components, typeof(SceneTransition)) >= 0) Hide("FadePanel");
             return Objects("GameSystem", components);
+        }
+
+        static void Hide(params string[] paths)
+        {
+            foreach (var path in paths)
+            {
+                Panels.Add("Canvas/" + path);
+                Session.Resolve("Canvas/" + path).SetActive(false);
+            }
         }
 
         /// <summary>The object at the path, with the components added in this order.</summary>

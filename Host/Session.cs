@@ -46,7 +46,7 @@ namespace Host
                 {
                     case "": break;
                     case "call": Call(rest); Frames(1); break;
-                    case "press": Resolve(rest).GetComponent<Button>().onClick.Invoke(); Frames(1); break;
+                    case "press": Press(Resolve(rest).GetComponent<Button>()); Frames(1); break;
                     case "type":
                         string[] pt = rest.Split(' ', 2);
                         Resolve(pt[0]).GetComponent<InputField>().text = pt.Length > 1 ? pt[1] : "";
@@ -125,6 +125,13 @@ namespace Host
             throw new ArgumentException("no component of the scene has a public method " + words[0] + (arity == 1 ? " with one argument" : ""));
         }
 
+        /// <summary>The player presses a Button: as in Unity, one that is not interactable does nothing.</summary>
+        void Press(Button button)
+        {
+            if (button.interactable) button.onClick.Invoke();
+            else output.AppendLine("off: " + PathOf(button.gameObject));
+        }
+
         static object Argument(Type type, string text)
         {
             if (type == typeof(GameObject)) return Resolve(text);
@@ -149,6 +156,8 @@ namespace Host
         {
             foreach (var go in Engine.AllObjects().Where(o => o.activeInHierarchy))
             {
+                if (Scenes.Panels.Contains(PathOf(go))) output.AppendLine("open: " + PathOf(go));
+                if (go.GetComponents<Button>().Any(b => !b.interactable)) output.AppendLine("off: " + PathOf(go));
                 foreach (var text in go.GetComponents<Text>())
                 {
                     if (text.text != "") output.AppendLine(PathOf(go) + ": " + text.text);

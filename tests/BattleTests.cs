@@ -53,8 +53,9 @@ public class BattleTests : GameTest
         PlayerPrefs.SetString("judgement", "win");
         Run("load BattleTalk", "call ActivateOption");
         Assert.True(Active("Canvas/Option/OptionPanel"));
-        Run("call CloseOption", "call CloseSNS", "call CloseEnd", "frames 60", "click 2", "frames 120");
+        Run("call CloseOption", "frames 60", "click 2", "frames 120");
         Assert.False(Active("Canvas/Option/OptionPanel") || Active("Canvas/SNS") || Active("Canvas/End"));
+        Assert.True(Active("Canvas/Reward"));
         Assert.Contains("戦績 1勝0敗　順位 1位", TextAt("Canvas/Reward/Framework/Contents/Result"));
         Assert.Equal((6000, 10, 10, "D"), (PlayerPrefs.GetInt("MONEY"), PlayerPrefs.GetInt("RED_GEM_NUMBER"), PlayerPrefs.GetInt("GREEN_GEM_NUMBER"), PlayerPrefs.GetString("RANK")));
         Run("click 3", "frames 60");

@@ -19,6 +19,9 @@ public class DeathTests : GameTest
         Assert.Equal("Dead", Game.Scene);
         Run("frames 600");
         Assert.Contains("KO", GameObject.Find("Monster/BITCOIN").GetComponent<Animator>().Triggers);
+        for (int i = 0; i < 50 && Game.Scene != "Funeral"; i++) Run("click");
+        // The revive panel opens only when KAREN's talk has ended.
+        Assert.False(Active("Canvas/SNS"));
         Run("click 100", "frames 100");
     }
 

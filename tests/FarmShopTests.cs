@@ -122,11 +122,10 @@ public class FarmShopTests : GameTest
         Assert.Equal("true", PlayerPrefs.GetString("FIA_Escape"));
         Run("call OpenReward", "call CloseReward");
         Assert.Equal(2000, PlayerPrefs.GetInt("GOLD"));
-        // A week later the scene, which holds the search button hidden, shows it.
+        Assert.False(Active("Canvas/FIA_SearchButton"));
+        // A week later the scene shows the search button.
         PlayerPrefs.SetInt("DATE_WEEK", 2);
-        Engine.LoadScene("Farm");
-        Session.Resolve("Canvas/FIA_SearchButton").SetActive(false);
-        Run("click 10");
+        Run("load Farm", "click 10");
         Assert.True(Active("Canvas/FIA_SearchButton") && !Active("Canvas/UninstallButton"));
         Run("call PushFIA_SearchButton", "click 60");
         Assert.Equal("false", PlayerPrefs.GetString("FIA_Escape"));

@@ -35,7 +35,7 @@ public class FarmTests : GameTest
     {
         Farm();
         Assert.Equal("2000年\n4月1週", TextAt("Canvas/Date/Text"));
-        Session.Resolve("Canvas/Food/Shop").SetActive(false);
+        Assert.False(Active("Canvas/Food/Shop"));
         Assert.Equal("今月のBitのご飯はどれにする？", Line());
         Assert.True(Active("Canvas/Food/Shop"));
     }
@@ -122,7 +122,6 @@ public class FarmTests : GameTest
     public void FoodDearerThanTheMoneyIsRefused(string food, int money)
     {
         Farm(("MONEY", money));
-        Session.Resolve("Canvas/Food/Shop/Check").SetActive(false);
         Run("call " + food);
         Assert.Equal("Moneyが足りないよ", Line());
         Assert.False(Active("Canvas/Food/Shop/Check"));

@@ -18,6 +18,18 @@ public class TitleTests : GameTest
         Assert.Equal((2000, 4, 1, 5000), (PlayerPrefs.GetInt("DATE_YEAR"), PlayerPrefs.GetInt("DATE_MONTH"), PlayerPrefs.GetInt("DATE_WEEK"), PlayerPrefs.GetInt("MONEY")));
     }
 
+    [Fact]
+    public void ShowNamesTheOpenPanelsAndTheOffButtonsThatPressRefuses()
+    {
+        Game.Start();
+        Assert.Equal("off: Canvas/ContinueButton\n", Game.Run("show"));
+        Run("call OpenHelp");
+        Assert.Contains("open: Canvas/Help\n", Game.Run("show"));
+        Assert.Equal("off: Canvas/ContinueButton\n", Game.Run("press Canvas/ContinueButton"));
+        Run("frames 100");
+        Assert.Equal("Title", Game.Scene);
+    }
+
     [Theory]
     [InlineData("BITCOIN", "Farm")]
     [InlineData("NONE", "Town")]
