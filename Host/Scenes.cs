@@ -76,6 +76,8 @@ namespace Host
             ["BattleTalk"] = () =>
             {
                 BattleSources();
+                // The camera's pivot stands between the fighters, where the code keeps it (midPointVector).
+                Objects("MidPoint").transform.position = new Vector3(255, 0.7f, 250);
                 Objects("MonsterData", typeof(EnemyBitcoin));
                 System(Generic);
                 System(typeof(Date), typeof(Tournament), typeof(URL), typeof(BattleTalkAudio), typeof(BattleTalk));
@@ -86,6 +88,7 @@ namespace Host
             ["Battle"] = () =>
             {
                 BattleSources();
+                Objects("MidPoint").transform.position = new Vector3(255, 0.7f, 250);
                 // The enemy faces the player: its local right is the arena's left (BattleAI moves it so).
                 Objects("Monster2").transform.eulerAngles = new Vector3(0, 180, 0);
                 Objects("MonsterData", typeof(Bitcoin), typeof(Ripple));

@@ -119,29 +119,27 @@ public class BattleAudio : MonoBehaviour
             // enum order.
             case "BattleE":
                 battleBGM[0].loop = true;
-                // PlayOneShot adds another copy on each call without cutting the one already
-                // playing.
-                battleBGM[0].PlayOneShot(battleBGM[0].clip);
+                battleBGM[0].Play();
                 break;
             case "BattleD":
                 battleBGM[1].loop = true;
-                battleBGM[1].PlayOneShot(battleBGM[1].clip);
+                battleBGM[1].Play();
                 break;
             case "BattleC":
                 battleBGM[2].loop = true;
-                battleBGM[2].PlayOneShot(battleBGM[2].clip);
+                battleBGM[2].Play();
                 break;
             case "BattleB":
                 battleBGM[3].loop = true;
-                battleBGM[3].PlayOneShot(battleBGM[3].clip);
+                battleBGM[3].Play();
                 break;
             case "BattleA":
                 battleBGM[4].loop = true;
-                battleBGM[4].PlayOneShot(battleBGM[4].clip);
+                battleBGM[4].Play();
                 break;
             case "BattleS":
                 battleBGM[5].loop = true;
-                battleBGM[5].PlayOneShot(battleBGM[5].clip);
+                battleBGM[5].Play();
                 break;
 
             // Fanfare indexes: 0 FanfareE, 1 Win, 2 Lose, 3 FanfareB.

@@ -49,7 +49,7 @@ public class BattleCamera : MonoBehaviour {
         mainCamera = GameObject.Find("MidPoint/Main Camera");
         // The camera is a child of MidPoint, so this sets a local offset that moves and turns with
         // the midpoint.
-        mainCamera.transform.position = cameraPosition;
+        mainCamera.transform.localPosition = cameraPosition;
         midPoint = GameObject.Find("MidPoint");
         midPoint.transform.position = midPointVector;
     }

@@ -504,10 +504,7 @@ public class BattleDamage : MonoBehaviour
                         break;
                 }
 
-                // This branch switches on the middleSkill and longSkill fields of this class, not
-                // BS.MiddleSkill and BS.LongSkill. Those fields are only assigned through the
-                // Inspector, since nothing in this file writes them.
-                switch (middleSkill)
+                switch (BS.MiddleSkill)
                 {
                     case "NONE":
                         middleSkillDamage = 0;
@@ -520,7 +517,7 @@ public class BattleDamage : MonoBehaviour
                         break;
                 }
 
-                switch (longSkill)
+                switch (BS.LongSkill)
                 {
                     case "NONE":
                         longSkillDamage = 0;

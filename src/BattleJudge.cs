@@ -233,7 +233,8 @@ public class BattleJudge : MonoBehaviour {
         if ((int)BT.Timer == 0) {
             battleEnd = true;
             BB.ButtonDisabled();
-            GameObject.Find("Canvas").transform.Find("TimeUpText").gameObject.SetActive(true);
+            // Shown until the first click hides it for the life panel; the result shows it again.
+            if ((int)endCount == 0) { GameObject.Find("Canvas").transform.Find("TimeUpText").gameObject.SetActive(true); }
 
             if (!stopCountDown) { endCount += Time.deltaTime; }
 

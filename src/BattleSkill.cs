@@ -135,14 +135,8 @@ public class BattleSkill : MonoBehaviour {
         //0->3が近距離、4->7が中距離、8->11が遠距離
         for (int i = 0; i < 12; i++) {
             if (i >= 0 && i < 4) {
-                // For short slots, the list copies the button label into PlayerSkill unless the
-                // label reads "NONE". The middle and long slots below copy the other way, from
-                // PlayerSkill into the labels.
                 shortSkillList = GameObject.Find("Canvas").transform.Find("SkillButton/Short/SkillList/Skill" + i + "/Text").GetComponent<Text>();
-
-                if (shortSkillList.text != "NONE") {
-                    MM.PlayerSkill[i] = shortSkillList.text;
-                }
+                shortSkillList.text = MM.PlayerSkill[i];
             } else if (i >= 4 && i < 8) {
                 int middleIndex = i - 4;
                 middleSkillList = GameObject.Find("Canvas").transform.Find("SkillButton/Middle/SkillList/Skill" + middleIndex + "/Text").GetComponent<Text>();

@@ -96,10 +96,8 @@ public class BattleTalkAudio : MonoBehaviour
         switch (name)
         {
             case "IntroBGM":
-                // PlayOneShot ignores the loop flag, so setting loop here does not repeat this
-                // clip.
                 battleBGM[0].loop = true;
-                battleBGM[0].PlayOneShot(battleBGM[0].clip);
+                battleBGM[0].Play();
                 break;
 
             case "FanfareE":

@@ -141,6 +141,8 @@ public class BattleUI : MonoBehaviour
 
     [SerializeField] private float damageCount;
 
+    [SerializeField] private float damageCount2;
+
     [SerializeField] private bool startDamageCount;
 
     [SerializeField] private bool startDamageCount2;
@@ -274,9 +276,6 @@ public class BattleUI : MonoBehaviour
         GameObject.Find("Status/Player2/Robustness/Text").GetComponent<Text>().text = EM.Robustness2.ToString();
     }
 
-    /// <summary>
-    /// Damaged and Damaged2 share one damageCount, so starting one resets the other's counter.
-    /// </summary>
     public void Damaged()
     {
         damageCount = 0;
@@ -287,7 +286,7 @@ public class BattleUI : MonoBehaviour
 
     public void Damaged2()
     {
-        damageCount = 0;
+        damageCount2 = 0;
         startDamageCount2 = true;
 
         GameObject.Find("Canvas").transform.Find("DamagedText/Player2").gameObject.SetActive(true);
@@ -304,7 +303,7 @@ public class BattleUI : MonoBehaviour
     {
         startDamageCount2 = false;
         GameObject.Find("DamagedText/Player2").SetActive(false);
-        damageCount = 0;
+        damageCount2 = 0;
     }
 
     /// <summary>
@@ -313,8 +312,7 @@ public class BattleUI : MonoBehaviour
     /// </summary>
     public void IncreaseDamageCount()
     {
-        // The first counter takes priority; while it is active the second counter does not
-        // advance.
+        // Each popup has its own counter, so both can count at once.
         if (startDamageCount)
         {
             // Player's counter shows Damage2 and the second counter shows Damage.
@@ -325,13 +323,13 @@ public class BattleUI : MonoBehaviour
                 damageText.text = "Damaged\n" + (int)damageCount;
             }
         }
-        else if (startDamageCount2)
+        if (startDamageCount2)
         {
-            if ((int)damageCount < BD.Damage)
+            if ((int)damageCount2 < BD.Damage)
             {
-                damageCount += (BD.Damage / 5f);
+                damageCount2 += (BD.Damage / 5f);
 
-                damageText2.text = "Damaged\n" + (int)damageCount;
+                damageText2.text = "Damaged\n" + (int)damageCount2;
             }
         }
     }

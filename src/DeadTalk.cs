@@ -189,7 +189,7 @@ public class DeadTalk : MonoBehaviour
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 
-            M.Talk(Character.FIA.ToString(), (int)FIA_Face.LOOK, MM.MonsterName + "、元気にしてるかなぁ・・・");
+            M.Talk(Character.FIA.ToString(), (int)FIA_Face.LOOK, MM.Nickname + "、元気にしてるかなぁ・・・");
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 
@@ -223,12 +223,12 @@ public class DeadTalk : MonoBehaviour
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 
-            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE, "ふっふっふっ、" + MM.MonsterName + "は24時間起きてるからねー" + "\n" + 
+            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE, "ふっふっふっ、" + MM.Nickname + "は24時間起きてるからねー" + "\n" + 
                 "夜中会いにくるのに都合がいいのです");
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 
-            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE, "久しぶりー" + MM.MonsterName + "！" + "\n" + "会いたかったよー！");
+            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE, "久しぶりー" + MM.Nickname + "！" + "\n" + "会いたかったよー！");
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 
@@ -236,13 +236,11 @@ public class DeadTalk : MonoBehaviour
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 
-            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD, "どうしたの！？　" + MM.MonsterName + "！？");
+            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD, "どうしたの！？　" + MM.Nickname + "！？");
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 
-            // This branch uses MonsterName, while the else branch uses Nickname for the same
-            // lines.
-            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD, P.PlayerName + "さん！！　" + MM.MonsterName + "がっ！！" + "\n" + MM.MonsterName + "がっ！！");
+            M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD, P.PlayerName + "さん！！　" + MM.Nickname + "がっ！！" + "\n" + MM.Nickname + "がっ！！");
             yield return new WaitUntil(() => EndMessage());
             yield return null;
 

@@ -119,8 +119,7 @@ public class EnemyMonster : MonoBehaviour
         shortSkill2 = PlayerPrefs.GetString(EnemyStatus.SHORT_SKILL2.ToString());
         middleSkill2 = PlayerPrefs.GetString(EnemyStatus.MIDDLE_SKILL2.ToString());
         longSkill2 = PlayerPrefs.GetString(EnemyStatus.LONG_SKILL2.ToString());
-        // outSkill2 reads the PLAYER_SKILL2 key; the OUT_SKILL2 key is never read here.
-        outSkill2 = PlayerPrefs.GetString(EnemyStatus.PLAYER_SKILL2.ToString());
+        outSkill2 = PlayerPrefs.GetString(EnemyStatus.OUT_SKILL2.ToString());
         // The array slots use keys made of the name plus an index, such as "PLAYER_SKILL2[0]"
         // through "PLAYER_SKILL2[11]", to fill the 12 entries.
         playerSkill2[0] = PlayerPrefs.GetString(EnemyStatus.PLAYER_SKILL2.ToString() + "[0]");

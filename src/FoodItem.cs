@@ -230,11 +230,15 @@ public class FoodItem : MonoBehaviour
         {
           // お腹が空いているので、+30
           case "hungry":
-            // Adds 30 and clamps only at 0, so stress can go past 100 here, e.g. 90 becomes 120.
+            // Adds 30 and clamps to 0..100, e.g. 90 becomes 100.
             MM.Stress += 30;
             if (MM.Stress <= 0)
             {
               MM.Stress = 0;
+            }
+            else if (MM.Stress >= 100)
+            {
+              MM.Stress = 100;
             }
             PlayerPrefs.SetInt(MonsterStatus.STRESS.ToString(), MM.Stress);
             monsterFoodPreference = "hungry";

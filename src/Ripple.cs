@@ -425,8 +425,8 @@ public class Ripple : MonoBehaviour
             BSM = GameObject.Find("GameSystem").GetComponent<BattleSetMonster>();
             BD = GameObject.Find("GameSystem").GetComponent<BattleDamage>();
             // Several case labels here differ in casing from the RIPPLE_Skill names used by the
-            // player path, for example "Glad" and "Plasma". A switch on strings compares by exact
-            // case, so a name reaches a case only when its spelling matches that label.
+            // player path, for example "Glad". A switch on strings compares by exact case, so a
+            // name reaches a case only when its spelling matches that label.
             switch (BS.NowSkill2)
             {
                 case "Glad":
@@ -529,7 +529,7 @@ public class Ripple : MonoBehaviour
                         GameObject.Find("Monster/Bitcoin/Bitcoin/Skill").transform.position = new Vector3(BC.PlayerPosition2.x, BC.PlayerPosition2.y, BC.PlayerPosition2.z);
                     }
                     break;
-                case "Plasma":
+                case "PLASMA_SPINNER":
                     if (BAP.GetAP2 >= 28)
                     {
                         BAP.GetAP2 -= 28;

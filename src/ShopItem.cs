@@ -242,14 +242,14 @@ public class ShopItem : MonoBehaviour
 			check.transform.Find("MoneyPrice").gameObject.SetActive(true);
 			moneyText.text = cost.ToString();
 
-			// If the text doesn't parse, number becomes 0 and the purchase button is disabled. For
-			// example, cost 300 × 3 = 900 total, and buying is allowed only if Money is at least
-			// 900.
+			// If the text doesn't parse, number becomes 0 and the purchase button is disabled, as
+			// it is above 99, where UpNumber stops. For example, cost 300 × 3 = 900 total, and
+			// buying is allowed only if Money is at least 900.
 			int.TryParse(numberText.text, out number);
 			totalCost = cost * number;
 			totalMoneyText.text = totalCost.ToString();
 
-			if(number <= 0 || A.Money < totalCost)//購入不可能
+			if(number <= 0 || number > 99 || A.Money < totalCost)//購入不可能
 			{
 				purchaseButton.interactable = false;
 			}
@@ -273,7 +273,7 @@ public class ShopItem : MonoBehaviour
 			totalCost = cost * number;
 			totalGoldText.text = totalCost.ToString();
 
-			if(number <= 0 || A.Gold < totalCost)//購入不可能
+			if(number <= 0 || number > 99 || A.Gold < totalCost)//購入不可能
 			{
 				purchaseButton.interactable = false;
 			}

@@ -290,9 +290,9 @@ public class Tournament : MonoBehaviour
     		// must be between 0 and 3.
     		tournamentButtonImage[i,j].sprite = tournamentButtonSprite[colorNumber];
     		tournamentButton[i,j].interactable = true;
-			// Listeners are only added, never removed, so each refresh of the calendar (every
-			// month change or panel open) stacks another copy of these three handlers on the same
-			// button.
+			// The handlers of the last refresh of the calendar (every month change or panel open)
+			// are removed first, so one click runs each of these three handlers once.
+			tournamentButton[i,j].onClick.RemoveAllListeners();
 			SetDetail(i,j,TournamentDetailButtonAddListener(i,j));
 			tournamentButton[i,j].onClick.AddListener(WriteTournamentDetail);
 			SetDetail(i,j,EnemyStatusButtonAddListener(i,j));
@@ -584,8 +584,8 @@ public class Tournament : MonoBehaviour
     public UnityEngine.Events.UnityAction EnemyStatusButtonAddListener(int i, int j)
     {
     	// Like the detail lookup, this keys on D.Month rather than the browsed month; row 0 (S
-    	// rank) is always given the KAREN status, and row 3 (C rank) only until C_RANK_KAREN is
-    	// stored as "ALREADY".
+    	// rank) is given the KAREN status until S_RANK_KAREN is stored as "ALREADY", and row 3
+    	// (C rank) until C_RANK_KAREN is.
     	switch(D.Month)
     	{
     		case 1:
@@ -598,7 +598,14 @@ public class Tournament : MonoBehaviour
     				switch(i)
     				{
     					case 0:
-    						enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						if(PlayerPrefs.GetString("S_RANK_KAREN") != "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						}
+    						else if(PlayerPrefs.GetString("S_RANK_KAREN") == "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_Status;
+    						}
     						break;
     					case 1:
     						enemyBitcoinStatus[i] = EB.A_Rank_Status;
@@ -635,7 +642,14 @@ public class Tournament : MonoBehaviour
     				switch(i)
     				{
     					case 0:
-    						enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						if(PlayerPrefs.GetString("S_RANK_KAREN") != "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						}
+    						else if(PlayerPrefs.GetString("S_RANK_KAREN") == "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_Status;
+    						}
     						break;
     					case 1:
     						enemyBitcoinStatus[i] = EB.A_Rank_Status;
@@ -672,7 +686,14 @@ public class Tournament : MonoBehaviour
     				switch(i)
     				{
     					case 0:
-    						enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						if(PlayerPrefs.GetString("S_RANK_KAREN") != "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						}
+    						else if(PlayerPrefs.GetString("S_RANK_KAREN") == "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_Status;
+    						}
     						break;
     					case 1:
     						enemyBitcoinStatus[i] = EB.A_Rank_Status;
@@ -709,7 +730,14 @@ public class Tournament : MonoBehaviour
     				switch(i)
     				{
     					case 0:
-    						enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						if(PlayerPrefs.GetString("S_RANK_KAREN") != "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_KAREN_Status;
+    						}
+    						else if(PlayerPrefs.GetString("S_RANK_KAREN") == "ALREADY")
+    						{
+    							enemyBitcoinStatus[i] = EB.S_Rank_Status;
+    						}
     						break;
     					case 1:
     						enemyBitcoinStatus[i] = EB.A_Rank_Status;

@@ -240,18 +240,18 @@ public class Training : MonoBehaviour
     /// </summary>
     public void FatigueStressAge()
     {
-        // Weeks only advance while TrueAge is below Lifespan. Once it reaches Lifespan, Age and
-        // TrueAge stop moving here, but Condition can still add to TrueAge.
-        if (MM.TrueAge < MM.Lifespan)
+        // Weeks advance while TrueAge has not passed Lifespan. Once it passes, Age and TrueAge
+        // stop moving here, but Condition can still add to TrueAge.
+        if (MM.TrueAge <= MM.Lifespan)
         {
             MM.Age += 1;
             MM.TrueAge += 1;
             PlayerPrefs.SetInt(MonsterStatus.AGE.ToString(), this.MM.Age);
             PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), this.MM.TrueAge);
 
-            // Compares Age, not TrueAge, with Lifespan. When it holds, both counters step once
-            // more and a death message is logged.
-            if (MM.Age - MM.Lifespan >= 0)
+            // When TrueAge reaches Lifespan, both counters step once more, past it, and a death
+            // message is logged.
+            if (MM.TrueAge - MM.Lifespan >= 0)
             {
                 MM.Age += 1;
                 MM.TrueAge += 1;
@@ -292,11 +292,11 @@ public class Training : MonoBehaviour
     public void Condition()
     {
         // Stress counts double. With both capped at 100 the value is 300; briefly exceeding the
-        // caps (105 + 2×103 = 311) falls outside every band below.
+        // caps (105 + 2×103 = 311) falls in the last band.
         this.condition = this.MM.Fatigue + this.MM.Stress * 2;
 
         // Below 70 no extra aging happens. Each band is 35 wide, except 245–270, which is 25 wide,
-        // and the last band includes 300.
+        // and the last band has no top.
         if (this.condition >= 70 && this.condition < 105)
         {
             MM.TrueAge += 1;
@@ -321,7 +321,7 @@ public class Training : MonoBehaviour
         {
             MM.TrueAge += 6;
         }
-        else if (this.condition >= 270 && this.condition <= 300)
+        else if (this.condition >= 270)
         {
             MM.TrueAge += 7;
         }

@@ -54,5 +54,9 @@ public class TrainingAudio : MonoBehaviour
         {
             trainingBGM[(int)TrainingBGM_List.TRAINING_STANDARD].Stop();
         }
+        else if(FBL == TrainingBGM_List.FIA_ESCAPE)
+        {
+            trainingBGM[(int)TrainingBGM_List.FIA_ESCAPE].Stop();
+        }
     }
 }

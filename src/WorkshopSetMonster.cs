@@ -75,8 +75,11 @@ public class WorkshopSetMonster : MonoBehaviour
     {
         player = GameObject.Find("Monster");
         // Must run before the name becomes "NONE", because the name is what finds the object to
-        // hide.
-        player.transform.Find(MM.MonsterName).gameObject.SetActive(false);
+        // hide; "NONE" means nothing is shown, so nothing is hidden.
+        if (MM.MonsterName != "NONE")
+        {
+            player.transform.Find(MM.MonsterName).gameObject.SetActive(false);
+        }
         MM.MonsterName = "NONE";
         PlayerPrefs.SetString(MonsterStatus.MONSTER_NAME.ToString(), MM.MonsterName);
     }

@@ -66,6 +66,10 @@ public class BattleTests : GameTest
     public void ABattleIsFoughtToTheEndAndRecorded()
     {
         StartBattle();
+        // The rank's track loops, and the camera keeps its offset from the pivot between the fighters.
+        Assert.True(Session.Resolve("Audio/BattleBGM").GetComponent<AudioSource>().isPlaying);
+        var camera = Session.Resolve("MidPoint/Main Camera").transform;
+        Assert.InRange((camera.position - camera.parent.position).magnitude, 10f, 11f);
         Run("hold RightArrow", "frames 50", "release RightArrow", "call LeftButtonDown", "call LeftButtonUp", "call RightButtonDown", "frames 10",
             "call RightButtonUp", "call ChangeBattleSkill_4");
         Assert.True(Sys<BattleAP>().GetAP > 51);
@@ -99,6 +103,29 @@ public class BattleTests : GameTest
         Sys<MyMonster>().Life = 1;
         damage.WisdomAttack2(20);
         Assert.Equal((0, 0), (Sys<EnemyMonster>().Life2, Sys<MyMonster>().Life));
+    }
+
+    [Fact]
+    public void TheAIWeighsARipplesOwnSkills()
+    {
+        EnterETournament();
+        Run("load CharaSelect", "call Ripple.Status", "load Battle", "frames 60", "click", "frames 151");
+        var damage = Sys<BattleDamage>();
+        Assert.True(damage.MiddleSkillDamage > 0 && damage.MiddleSkillAccuracy > 0);
+    }
+
+    [Theory]
+    [InlineData("", "KAREN_S_Bitcoin", "S_RANK_KAREN")]
+    [InlineData("ALREADY", "S_Bitcoin", "OFFICIAL_S_RANK")]
+    public void TheSRankOpponentIsKARENsUntilHerTalkIsDone(string done, string opponent, string talk)
+    {
+        NewMonster();
+        PlayerPrefs.SetString("RANK", "S");
+        PlayerPrefs.SetString("S_RANK_KAREN", done);
+        PlayerPrefs.SetInt("DATE_MONTH", 6);
+        PlayerPrefs.SetInt("DATE_WEEK", 4);
+        Run("load Farm", "frames 20", "click 10", "call OpenTournamentPanel", "press " + Cells + "S3");
+        Assert.Equal((opponent, talk), (PlayerPrefs.GetString("NICKNAME2"), PlayerPrefs.GetString("checkTalk")));
     }
 
     [Theory]

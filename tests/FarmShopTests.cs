@@ -57,6 +57,9 @@ public class FarmShopTests : GameTest
             "press " + string.Format(Contents, "Money") + "/PORTION", "call UseItem", "frames 100");
         Assert.Equal((60, 1, 1), (PlayerPrefs.GetInt("FATIGUE"), PlayerPrefs.GetInt("PORTION_Number"), Buttons("Money")));
         Assert.Equal("アイテムは1週間に1個までだよ", TextAt("Canvas/MessageBox/CharaMessageBox/Text"));
+        // Typed past the 99 that UpNumber stops at, where 300 × the count would overflow.
+        Run("call OpenShopList", "call Portion", "call StartMoneyPrice", "type Canvas/Item/Shop/Check/InputField 10000000", "frames 1");
+        Assert.False(Interactable("Canvas/Item/Shop/Check/Purchase"));
     }
 
     [Fact]

@@ -26,6 +26,18 @@ public class TrainingTests : GameTest
         Assert.Equal("Training" + training, Game.Scene);
     }
 
+    [Fact]
+    public void AMonsterTrainedAtItsLifespanDiesOnTheFarm()
+    {
+        NewMonster();
+        int lifespan = PlayerPrefs.GetInt("LIFESPAN");
+        PlayerPrefs.SetInt("TRUE_AGE", lifespan);
+        Run("load Farm", "frames 50", "click 5", "call GoPowerTraining", "frames 700", "click", "frames 60");
+        Assert.Equal(lifespan + 2, PlayerPrefs.GetInt("TRUE_AGE"));
+        Run("frames 5");
+        Assert.Equal("Dead", Game.Scene);
+    }
+
     [Theory]
     [InlineData(120, 10, 16)]
     [InlineData(60, 30, 10)]

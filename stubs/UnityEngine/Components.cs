@@ -79,6 +79,8 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
 
+        public void RemoveAllListeners() { listeners.Clear(); }
+
         public void Invoke()
         {
             foreach (var l in listeners.ToArray()) l();

@@ -8,7 +8,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
-        Vector3 localPosition;
+        public Vector3 localPosition { get; set; }
         Quaternion localRotation = Quaternion.identity;
 
         public Transform parent { get; private set; }
