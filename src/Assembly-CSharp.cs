@@ -357,7 +357,7 @@ public class LoadMonster:UnityEngine.MonoBehaviour
  		}
  		else if(MM.MonsterName != "NONE")
  		{
- 			M.Talk(Character.FIA.ToString(),2,"すでにモンスターを持ってるよ。\nSaveしてからLoadしてね。");
+ 			M.Talk(Character.FIA.ToString(),(int)FIA_Face.WELL,"すでにモンスターを持ってるよ。\nSaveしてからLoadしてね。");
  		}
  	}
 	//ロードパネルを閉じる

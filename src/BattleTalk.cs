@@ -528,7 +528,7 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator C_RANK_KAREN()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "ついに来たね、Cランク公式戦。\n" +
             "ここまでがチュートリアルだよ");
         // The WaitUntil holds until Message reports the line finished. The following yield null
@@ -536,79 +536,79 @@ public class BattleTalk : MonoBehaviour
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "対戦相手のレベルが1段階上がるから、\n" +
             "気を引き締めて頑張ろうね");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 0,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
             "・・・");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "――カレン！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 0,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
             "フィア！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 1,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
             "カレンもこの大会来てたんだね！\n" +
             "調子はどう？");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 2,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
             "今日はちょっと調子いいわ\n" +
             "あと１勝で優勝よ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "へ！？\u3000私たちも次勝てば優勝だよ！？\n" +
             "ってことは――");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "優勝争いってことね");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 2,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
             "ま、まさかカレンと優勝争い\n" +
             "することになるなんて・・・");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "いいわ、フィアがどれだけ成長したか見てあげる\n" +
             "油断も手抜きも一切しないわ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 4,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.ANGRY,
             "も、もちろんだよ！\u3000正々堂々、真剣勝負だよっ！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 0,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
             "そうね、じゃあまた後で\n" +
             "楽しみにしてるわ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 3,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
             "優勝決定戦がまさかカレンとだなんて・・・");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 4,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.ANGRY,
             "とにかく、実力を出し切れるように頑張ろうね！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
@@ -627,100 +627,100 @@ public class BattleTalk : MonoBehaviour
         switch (judgement)
         {
             case "win":
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "・・・!");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "勝ったっ！\u3000勝ったよ" + P.PlayerName + "さん！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "嘘・・・この私がフィアに負けるなんて・・・っ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "・・・。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "・・・そうか、" + P.PlayerName + "あなたね\n" +
                     "フィアをここまでのブリーダーにするなんて・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "勝ったっ！\u3000勝ったよカレン～！\n" +
                     "うわぁぁん！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "ちょっ、なんで倒した相手と喜んでるのよっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 3,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
                     "あーもうっ顔ぐちゃぐちゃよ。\n" +
                     "ほら、ハンカチ使いなさい。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 4,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SAD,
                     "全く・・・泣きたいのはこっちなのに・・・。\n" +
                     "まさかフィアに負けるだなんて・・・。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "ううん・・・私一人の力じゃ絶対勝てなかったよ\n" +
                     P.PlayerName + "さんと・・・カレンのおかげだよっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "私のおかげ？\u3000――私は何もしてないわよ？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 4,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.ANGRY,
                     "そんなことないよ！\u3000カレンが学校で教えてくれた\n" +
                     "育成方法や戦術が役に立ったんだよっ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "これがなかったら、私、ファームの仕事全部\n" +
                     P.PlayerName + "さんに任せることになってたよ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 3,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
                     "いや、それはダメでしょ・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 4,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SAD,
                     "はぁ～、まさかフィアに負けるなんてね・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "次会ったら、絶対に負けないわ！\n" +
                     "覚悟してなさいっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "・・・うんっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "じゃあ表彰式いこっか！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -737,7 +737,7 @@ public class BattleTalk : MonoBehaviour
                 Result();
                 ST.OnFadeIn();
                 yield return new WaitUntil(() => ST.GetAlpha() <= 0);
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "今回の大会結果だよ。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -747,99 +747,99 @@ public class BattleTalk : MonoBehaviour
                 yield return null;
                 break;
             case "lose":
-                M.Talk(Character.KAREN.ToString(), 1,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE,
                     "やったっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "ま、負け・・・ちゃった・・・。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "ははっ・・・、やっぱり私なんかが\n" +
                     "カレンに勝てる訳ないよね・・・。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "そんなことないわっ！\u3000\n" +
                     "しばらく見ない間に見違えたわよ、フィア！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "・・・ほんと？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "うん・・・本当にギリギリの戦いだったわ\n" +
                     "学生時代のフィアじゃ考えられない");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "そ、そうなのかな・・・？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "とにかく、もっと自信を持ちなさい！\n" +
                     "あなたはもう・・・弱くなんかないわっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "カレン・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
                 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "フィアがここまで変わったのは\n" + P.PlayerName + "、きっとあなたのおかげね");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 2,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
                     "フィアのこと、これからもよろしく頼んだわよっ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "じゃあ、フィア\n" +
                     "また大会で会いましょ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "うんっ、真剣に戦ってくれてありがとね！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     P.PlayerName + "さんっ、" + P.PlayerName + "さん！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "カレンが私のこと、よろしくだってっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "カレンは人によろしくって頭下げること、\n" +
                     "ほとんどないんだよっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "もしかしたら" + P.PlayerName + "さんは\n" +
                     "すごいブリーダーなのかも知れないねっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "じゃあ表彰式行こっか！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -847,7 +847,7 @@ public class BattleTalk : MonoBehaviour
                 Result();
                 ST.OnFadeIn();
                 yield return new WaitUntil(() => ST.GetAlpha() <= 0);
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "今回の大会結果だよ。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -861,116 +861,116 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator S_RANK_KAREN()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "ついに来たね、Sランク公式戦。\n" +
             "最高グレードの大会だよ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 1,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
             "優勝して" + monsterNickname + "の名前を\n" +
             "歴史に刻んじゃおう！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 2,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
             "久しぶりね、フィア");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 1,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
             "カレンっ！\u3000久しぶり！\n" +
             "会いたかっ――・・・おっとっとストップストップ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 2,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
             "あらっ、今日は飛びついて来ないのね");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 4,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.ANGRY,
             "と、当然だよっ！\u3000もう私も大人なんだからっ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 1,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE,
             "ふふっ、嬉しい反面、ちょっと悲しくもあるわね");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "フィア、今日の公式戦\n" +
             "私達の同期もたくさん来ているわ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 3,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
             "みんな信じられないみたい\n" +
             "まさかフィアがSランクになってるなんて");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "でも、私だけは信じてたわ\n" +
             "あなた達の事");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "あなた達なら必ずここまでくると確信してた");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "私はずっとこの日を待ってたの");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "最高の舞台、大勢の観客、\n" +
             "そして親友との――いや、ライバルとの最終決戦");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "私はこの日のためにずっと準備してきたわ\n" +
             "あなた達も・・・同じみたいね");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 5,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
             "もう語ることは何もないわ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 2,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
             "最高の時間にしましょう");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 5,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.LOOK,
             "・・・");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 5,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.LOOK,
             "・・・カレン、凄い迫力だったね・・・");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 6,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.LOOK_WELL,
             "ちょっと気圧されちゃった");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 4,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.ANGRY,
             "でもでも、私達もここまで頑張ってきたんだから\n" +
             "大丈夫だよね！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 1,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
             "悔いの残らないよう、頑張ろうね！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
@@ -986,7 +986,7 @@ public class BattleTalk : MonoBehaviour
         switch (judgement)
         {
             case "win":
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "勝ったっ！\u3000勝ったよ" + P.PlayerName + "さん！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -994,268 +994,268 @@ public class BattleTalk : MonoBehaviour
                 // カレンは笑顔
                 // 拍手してあげなさい
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 3,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
                     "悔しいけど、今回は素直に認めるわ\n" +
                     "あなた達の勝ちよ、本当におめでとう");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "ありがとう！\u3000これもみんなの――");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "みんなのおかげ――じゃないでしょ？\n" +
                     "これはあなた達の力よ、自信を持ちなさい");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "わ、私達の・・・力・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 2,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
                     "うん、本当に、本当に強くなったね・・・フィア");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "カレン・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 2,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
                     "分かったらシャキッとしなさい！\u3000\n" +
                     "チャ・ン・ピ・オ・ン");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 4,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.ANGRY,
                     "チ、チチチチャンピオン！？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 3,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
                     "やっぱりまだ気づいてなかったのね・・・\n" +
                     "今ので勝利数がトップ、優勝よ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "う、うそ・・・ゆ、夢じゃないよね！？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 3,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
                     "負けたこっちとしては、夢であって欲しいわ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "やった！\u3000やったよ" + P.PlayerName + "さん！\n" +
                     "優勝だよ！トップリーグで優勝したんだよ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "分かったらさっさと表彰台に上がってきなさい\n" +
                     "みんな待ってるわよ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "うんっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "あのね、カレン");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "どうした？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "あの表彰台にあがったら、\n" +
                     "きっと、これからみんなの目標になるんだよね");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "ま、まぁ・・・そうなるわね");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "じゃあもう泣き言も言えなくなるね\n" +
                     "だから――1つ、お願いを聞いてもらっていいかな？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "何よ、改まって。\n" +
                     "別にフィアのお願いだったらいつでも――わっ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "すりすり・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 4,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SAD,
                     "フィア・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "ごめんね・・・どうしてもこうしたかったの\n" +
                     "だから、もう少しだけ、カレンの温もりを感じさせて");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "あぁ・・・やっぱりカレンのにおい好きだなぁ・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 3,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
                     "もぅ・・・大人になったんじゃなかったの？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "今はまだ、チャンピオンじゃないから子供でいーのっ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 1,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE,
                     "よしよし・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "えへへ・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "あのね、カレン");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "うん？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "ここまで来るの本当に大変だったよ・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 0,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
                     "うん・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "大会のモンスターはすごく強いし、\n" +
                     "お金はどんどん減っていくし・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "生まれて初めて一生懸命やって、\n" +
                     "それでも結果が出なくて・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "何度も何度も折れそうになって・・・\n" +
                     "くじけそうになって・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "当然だよね、これまでずっとカレンに頼ってばっかりで、\n" +
                     "自分では何も頑張ってこなかったんだから");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "それでも、カレンは私を助けてくれて、\n" +
                     "応援してくれて");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "そんなカレンに近づきたくて、\n" +
                     "追い越したくて");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "今なら本当に分かるよ、カレンがどれだけ努力してたか\n" +
                     "それを続けるのがどれだけ大変か・・・");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 4,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SAD,
                     "・・・っ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "カレンは今までも、これからも、\n" +
                     "私の憧れだよ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 3,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.WELL,
                     "フィア・・・ぐすんっ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "あれっ？\u3000もしかしてカレン、泣いてる？");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "な、泣いてなんかないわよ・・・っ！\n" +
                     "ちょっと・・・目にゴミが入っただけよっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "ふふっ、これからも、ずっと、ずーっと、\n" +
                     "一緒に頑張ろうねっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 5,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.ANGRY,
                     "と、当然でしょっ！\u3000\n" +
                     "さぁ、早くみんなのところに行きなさい");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 1,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
                     "うんっ！\n" +
                     "じゃあ行こっか！" + P.PlayerName + "さんっ！");
                 yield return new WaitUntil(() => EndMessage());
@@ -1274,7 +1274,7 @@ public class BattleTalk : MonoBehaviour
                 Result();
                 ST.OnFadeIn();
                 yield return new WaitUntil(() => ST.GetAlpha() <= 0);
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "今回の大会結果だよ。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -1283,35 +1283,35 @@ public class BattleTalk : MonoBehaviour
 
                 break;
             case "lose":
-                M.Talk(Character.KAREN.ToString(), 1,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE,
                     "やったっ・・・やったっ！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "ま、負け・・・ちゃった・・・。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.KAREN.ToString(), 2,
+                M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
                     "いい勝負だったわ\n" +
                     "またいつでもかかってきなさい");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 3,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
                     "負けちゃったね・・・\n" +
                     "かなり惜しかったんだけどなぁ");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 2,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.WELL,
                     "悔しいけど仕方ないね、切り替えて\n" +
                     MM.Nickname + "ともう一回頑張ろうね！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
 
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "じゃあ表彰式行こっか！");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -1321,7 +1321,7 @@ public class BattleTalk : MonoBehaviour
                 Result();
                 ST.OnFadeIn();
                 yield return new WaitUntil(() => ST.GetAlpha() <= 0);
-                M.Talk(Character.FIA.ToString(), 0,
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
                     "今回の大会結果だよ。");
                 yield return new WaitUntil(() => EndMessage());
                 yield return null;
@@ -1334,13 +1334,13 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator OFFICIAL_E_RANK()
     {
-        M.Talk(Character.FIA.ToString(), 3,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD,
             "ついに来たね、Eランク公式戦。\n" +
             "ちょっと緊張するなぁ・・・");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             monsterNickname + "も調子いいみたいだし、\n" +
             "頑張って優勝しようね");
         yield return new WaitUntil(() => EndMessage());
@@ -1354,7 +1354,7 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator AFTER_BATTLE()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
         "じゃあ表彰式いこっか");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
@@ -1367,7 +1367,7 @@ public class BattleTalk : MonoBehaviour
         Result();
         ST.OnFadeIn();
         yield return new WaitUntil(() => ST.GetAlpha() <= 0);
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "今回の大会結果だよ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
@@ -1379,13 +1379,13 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator OFFICIAL_D_RANK()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "ついに来たね、Dランク公式戦。\n" +
             "若手モンスターの登竜門だよ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             monsterNickname + "も調子いいみたいだし、\n" +
             "頑張って優勝しようね");
         yield return new WaitUntil(() => EndMessage());
@@ -1397,13 +1397,13 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator OFFICIAL_C_RANK()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "ついに来たね、Cランク公式戦。\n" +
             "ここまでがチュートリアルだよ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "対戦相手のレベルが1段階上がるから、\n" +
             "気を引き締めて頑張ろうね");
         yield return new WaitUntil(() => EndMessage());
@@ -1415,13 +1415,13 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator OFFICIAL_B_RANK()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "ついに来たね、Bランク公式戦。\n" +
             "ここを抜け出すのは至難の業だよ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             monsterNickname + "も調子いいみたいだし、\n" +
             "頑張って優勝しようね");
         yield return new WaitUntil(() => EndMessage());
@@ -1433,13 +1433,13 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator OFFICIAL_A_RANK()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "ついに来たね、Aランク公式戦。\n" +
             "ここを抜けたら最高グレードだよ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             monsterNickname + "も調子いいみたいだし、\n" +
             "頑張って優勝しようね");
         yield return new WaitUntil(() => EndMessage());
@@ -1451,45 +1451,45 @@ public class BattleTalk : MonoBehaviour
 
     private IEnumerator OFFICIAL_S_RANK()
     {
-        M.Talk(Character.FIA.ToString(), 0,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL,
             "ついに来たね、Sランク公式戦。\n" +
             "最高グレードの大会だよ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 1,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
             "優勝して" + monsterNickname + "の名前を\n" +
             "歴史に刻んじゃおう！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 2,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.SMILE2,
             "久しぶり、フィア");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 1,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
             "あっ、カレン！\u3000久しぶりっ！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 0,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
             "ふ～ん、フィアのモンスター、かなり鍛えてきたようね\n" +
             "でも、私も負けないからね");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 4,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.ANGRY,
             "えっへん、強くなった" + MM.MonsterName + "に期待しててね");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.KAREN.ToString(), 0,
+        M.Talk(Character.KAREN.ToString(), (int)KAREN_Face.NATURAL,
             "ふふっ、楽しみにしているわ");
         yield return new WaitUntil(() => EndMessage());
         yield return null;
 
-        M.Talk(Character.FIA.ToString(), 1,
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SMILE,
             "じゃあ、実力が出せるように頑張ろうねっ！");
         yield return new WaitUntil(() => EndMessage());
         yield return null;

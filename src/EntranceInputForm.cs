@@ -216,8 +216,7 @@ public class EntranceInputForm : MonoBehaviour
             // 入力フォームが空欄の場合
             else
             {
-                // Face index 0 is FIA_Face.NATURAL.
-                M.Talk(Character.FIA.ToString(), 0, "もう一度名前を入力してね");
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "もう一度名前を入力してね");
 
                 // 決定ボタンが反応しなくする
                 registerButton.interactable = false;

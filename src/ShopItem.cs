@@ -355,7 +355,7 @@ public class ShopItem : MonoBehaviour
 			AddUseList(Player.PlayerStatus.GOLD.ToString());
 			PlayerPrefs.SetInt(goldItemName + "_Number", PlayerPrefs.GetInt(goldItemName + "_Number") + number);
 		}
-		M.Talk(Character.FIA.ToString(),0, itemName + "を" + number + "個購入したよ");
+		M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL, itemName + "を" + number + "個購入したよ");
 		PriceClose();//購入時にCheckを閉じる
 	}
 	/// <summary>
@@ -459,7 +459,7 @@ public class ShopItem : MonoBehaviour
 							MM.Fatigue = 0;
 						}
 						PlayerPrefs.SetInt(MonsterStatus.FATIGUE.ToString(), MM.Fatigue);
-						M.Talk(Character.FIA.ToString(),0,"疲れがとれたみたいだね");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"疲れがとれたみたいだね");
 						break;
 					case (MoneyItem.HERB):
 						MM.Stress = MM.Stress - 20;
@@ -468,7 +468,7 @@ public class ShopItem : MonoBehaviour
 							MM.Stress = 0;
 						}
 						PlayerPrefs.SetInt(MonsterStatus.STRESS.ToString(), MM.Stress);
-						M.Talk(Character.FIA.ToString(),0,"ストレスが減ったみたいだね");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ストレスが減ったみたいだね");
 						break;
 					case (MoneyItem.DRUG):
 						// Random.Range with ints excludes the upper bound. rate is 0 to 5, one
@@ -480,49 +480,49 @@ public class ShopItem : MonoBehaviour
 							case (0):
 								MM.Life += drugUp;
 								PlayerPrefs.SetInt(MonsterStatus.LIFE.ToString(), MM.Life);
-								M.Talk(Character.FIA.ToString(),0,"ライフが" + drugUp + "上がったよ");
+								M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ライフが" + drugUp + "上がったよ");
 								break;
 							case (1):
 								MM.Power += drugUp;
 								PlayerPrefs.SetInt(MonsterStatus.POWER.ToString(), MM.Power);
-								M.Talk(Character.FIA.ToString(),0,"ちからが" + drugUp + "上がったよ");
+								M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ちからが" + drugUp + "上がったよ");
 								break;
 							case (2):
 								MM.Wisdom += drugUp;
 								PlayerPrefs.SetInt(MonsterStatus.WISDOM.ToString(), MM.Wisdom);
-								M.Talk(Character.FIA.ToString(),0,"かしこさが" + drugUp + "上がったよ");
+								M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"かしこさが" + drugUp + "上がったよ");
 								break;
 							case (3):
 								MM.Hit += drugUp;
 								PlayerPrefs.SetInt(MonsterStatus.HIT.ToString(), MM.Hit);
-								M.Talk(Character.FIA.ToString(),0,"命中が" + drugUp + "上がったよ");
+								M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"命中が" + drugUp + "上がったよ");
 								break;
 							case (4):
 								MM.Avoidance += drugUp;
 								PlayerPrefs.SetInt(MonsterStatus.AVOIDANCE.ToString(), MM.Avoidance);
-								M.Talk(Character.FIA.ToString(),0,"回避が" + drugUp + "上がったよ");
+								M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"回避が" + drugUp + "上がったよ");
 								break;
 							case (5):
 								MM.Robustness += drugUp;
 								PlayerPrefs.SetInt(MonsterStatus.ROBUSTNESS.ToString(), MM.Robustness);
-								M.Talk(Character.FIA.ToString(),0,"丈夫さが" + drugUp + "上がったよ");
+								M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"丈夫さが" + drugUp + "上がったよ");
 								break;
 						}
 						break;
 					case (MoneyItem.RED_GEM):
 						A.RedGem += 10;
 						PlayerPrefs.SetInt(Player.PlayerStatus.RED_GEM_NUMBER.ToString(),A.RedGem);
-						M.Talk(Character.FIA.ToString(),0,"ジェムが10増えたよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ジェムが10増えたよ");
 						break;
 					case (MoneyItem.BLUE_GEM):
 						A.BlueGem += 10;
 						PlayerPrefs.SetInt(Player.PlayerStatus.BLUE_GEM_NUMBER.ToString(),A.BlueGem);
-						M.Talk(Character.FIA.ToString(),0,"ジェムが10増えたよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ジェムが10増えたよ");
 						break;
 					case (MoneyItem.GREEN_GEM):
 						A.GreenGem += 10;
 						PlayerPrefs.SetInt(Player.PlayerStatus.GREEN_GEM_NUMBER.ToString(),A.GreenGem);
-						M.Talk(Character.FIA.ToString(),0,"ジェムが10増えたよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ジェムが10増えたよ");
 						break;
 				}
 				// Find returns the first child with this name. Any one copy of the item is
@@ -544,13 +544,13 @@ public class ShopItem : MonoBehaviour
 					case (GoldItem.MONEY):
 						A.Money += 100000;
 						PlayerPrefs.SetInt(Player.PlayerStatus.MONEY.ToString(),A.Money);
-						M.Talk(Character.FIA.ToString(),0,"Moneyが100000増えたよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"Moneyが100000増えたよ");
 						break;
 					case (GoldItem.HOURGLASS):
 						// TrueAge is lowered by 48 per hourglass, with no lower clamp here.
 						MM.TrueAge -= 48;
 						PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), MM.TrueAge);
-						M.Talk(Character.FIA.ToString(),1,"なんだか若返ったみたいだね");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.SMILE,"なんだか若返ったみたいだね");
 						break;
 					case (GoldItem.BAG):
 						break;
@@ -559,32 +559,32 @@ public class ShopItem : MonoBehaviour
 					case (GoldItem.LIFE_SCROLL):
 						MM.Life += 10;
 						PlayerPrefs.SetInt(MonsterStatus.LIFE.ToString(), MM.Life);
-						M.Talk(Character.FIA.ToString(),0,"ライフが10上がったよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ライフが10上がったよ");
 						break;
 					case (GoldItem.POWER_SCROLL):
 						MM.Power += 10;
 						PlayerPrefs.SetInt(MonsterStatus.POWER.ToString(), MM.Power);
-						M.Talk(Character.FIA.ToString(),0,"ちからが10上がったよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"ちからが10上がったよ");
 						break;
 					case (GoldItem.WISDOM_SCROLL):
 						MM.Wisdom += 10;
 						PlayerPrefs.SetInt(MonsterStatus.WISDOM.ToString(), MM.Wisdom);
-						M.Talk(Character.FIA.ToString(),0,"かしこさが10上がったよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"かしこさが10上がったよ");
 						break;
 					case (GoldItem.HIT_SCROLL):
 						MM.Hit += 10;
 						PlayerPrefs.SetInt(MonsterStatus.HIT.ToString(), MM.Hit);
-						M.Talk(Character.FIA.ToString(),0,"命中が10上がったよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"命中が10上がったよ");
 						break;
 					case (GoldItem.AVOIDANCE_SCROLL):
 						MM.Avoidance += 10;
 						PlayerPrefs.SetInt(MonsterStatus.AVOIDANCE.ToString(), MM.Avoidance);
-						M.Talk(Character.FIA.ToString(),0,"回避が10上がったよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"回避が10上がったよ");
 						break;
 					case (GoldItem.ROBUSTNESS_SCROLL):
 						MM.Robustness += 10;
 						PlayerPrefs.SetInt(MonsterStatus.ROBUSTNESS.ToString(), MM.Robustness);
-						M.Talk(Character.FIA.ToString(),0,"丈夫さが10上がったよ");
+						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"丈夫さが10上がったよ");
 						break;
 				}
 				GameObject aaa = goldParent.transform.Find(goldItemName).gameObject;
@@ -607,7 +607,7 @@ public class ShopItem : MonoBehaviour
 		else if(itemUsed)
 		{
 			// Already used today: nothing is applied and no item is consumed.
-			M.Talk(Character.FIA.ToString(),0, "アイテムは1週間に1個までだよ");
+			M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL, "アイテムは1週間に1個までだよ");
 			CloseUseItemCheckPanel();
 		}
 	}
