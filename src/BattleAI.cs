@@ -230,7 +230,7 @@ public class BattleAI : MonoBehaviour
 
             switch(randomMove)
             {
-                case 0:
+                case (int)RandomMove.NEUTRAL:
                     Neutral();
                     randomMoveTimer += Time.deltaTime;
                     if(randomMoveTimer >= 3)
@@ -238,7 +238,7 @@ public class BattleAI : MonoBehaviour
                         randomMoveTimer = 0;
                     }
                     break;
-                case 1:
+                case (int)RandomMove.PRIORITIZING_ROBUSTNESS:
                     PrioritizingRobustness();
                     randomMoveTimer += Time.deltaTime;
                     if(randomMoveTimer >= 5)
@@ -246,7 +246,7 @@ public class BattleAI : MonoBehaviour
                         randomMoveTimer = 0;
                     }
                     break;
-                case 2:
+                case (int)RandomMove.PRIORITIZING_AVOIDANCE:
                     PrioritizingAvoidance();
                     randomMoveTimer += Time.deltaTime;
                     if (randomMoveTimer >= 5)
@@ -254,7 +254,7 @@ public class BattleAI : MonoBehaviour
                         randomMoveTimer = 0;
                     }
                     break;
-                case 3:
+                case (int)RandomMove.RIGHT_MOVE:
                     Player2Move("right");
                     randomMoveTimer += Time.deltaTime;
                     if(randomMoveTimer >= 2)
@@ -262,16 +262,16 @@ public class BattleAI : MonoBehaviour
                         // Resetting to 0.1 with move 0 forces a neutral pause. Neutral then runs
                         // until the timer reaches 3, and the next roll happens after that.
                         randomMoveTimer = 0.1f;
-                        randomMove = 0;
+                        randomMove = (int)RandomMove.NEUTRAL;
                     }
                     break;
-                case 4:
+                case (int)RandomMove.LEFT_MOVE:
                     Player2Move("left");
                     randomMoveTimer += Time.deltaTime;
                     if(randomMoveTimer >= 2)
                     {
                         randomMoveTimer = 0.1f;
-                        randomMove = 0;
+                        randomMove = (int)RandomMove.NEUTRAL;
                     }
                     break;
             }
@@ -286,7 +286,7 @@ public class BattleAI : MonoBehaviour
 
                 if(rightLimitTimer >= 3f)
                 {
-                    randomAttack = 3;
+                    randomAttack = (int)RandomAttack.PUSH;
                     rightLimitTimer = 0f;
                 }
             }
@@ -300,7 +300,7 @@ public class BattleAI : MonoBehaviour
             
             switch (randomAttack)
             {
-                case 0:
+                case (int)RandomAttack.NEUTRAL:
                     Neutral();
                     randomAttackTimer += Time.deltaTime;
                     // The truncated check resets the timer during any frame in [2,3), which leads
@@ -310,7 +310,7 @@ public class BattleAI : MonoBehaviour
                         randomAttackTimer = 0;
                     }
                     break;
-                case 1:
+                case (int)RandomAttack.PRIORITIZING_ATTACK:
                     PrioritizingAttack();
                     randomAttackTimer += Time.deltaTime;
                     if((int)randomAttackTimer == 2)
@@ -318,7 +318,7 @@ public class BattleAI : MonoBehaviour
                         randomAttackTimer = 0;
                     }
                     break;
-                case 2:
+                case (int)RandomAttack.PRIORITIZING_HIT:
                     PrioritizingHit();
                     randomAttackTimer += Time.deltaTime;
                     if ((int)randomAttackTimer == 2)
@@ -326,13 +326,13 @@ public class BattleAI : MonoBehaviour
                         randomAttackTimer = 0;
                     }
                     break;
-                case 3:
+                case (int)RandomAttack.PUSH:
                     Player2Move("left");
                     break;
             }
             // The next time AP drops below the threshold, movement restarts from the neutral
             // choice.
-            randomMove = 0;
+            randomMove = (int)RandomMove.NEUTRAL;
         }
     }
 
@@ -674,7 +674,7 @@ public class BattleAI : MonoBehaviour
     {
         if (pushStart == true)
         {
-            randomAttack = 0;
+            randomAttack = (int)RandomAttack.NEUTRAL;
             BB.ButtonDisabled();
             BB.Neutral();
             MM.MoveSpeed = 8;

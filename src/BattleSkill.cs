@@ -169,8 +169,8 @@ public class BattleSkill : MonoBehaviour {
         }
         // Saved to PlayerPrefs so GetMonsterSkill reloads this choice in the next battle.
         PlayerPrefs.SetString(MyMonster.MonsterStatus.SHORT_SKILL.ToString(), shortSkill);
-        // Turns off the short toggle, which is index 0 in Skill_Length.
-        CloseChangeBattleSkill(0);
+        // Turns off the short toggle.
+        CloseChangeBattleSkill((int)Skill_Length.SHORT);
     }
 
     public void ChangeBattleSkill_1() {
@@ -190,7 +190,7 @@ public class BattleSkill : MonoBehaviour {
             shortSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.SHORT_SKILL.ToString(), shortSkill);
-        CloseChangeBattleSkill(0);
+        CloseChangeBattleSkill((int)Skill_Length.SHORT);
     }
 
     public void ChangeBattleSkill_2() {
@@ -210,7 +210,7 @@ public class BattleSkill : MonoBehaviour {
             shortSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.SHORT_SKILL.ToString(), shortSkill);
-        CloseChangeBattleSkill(0);
+        CloseChangeBattleSkill((int)Skill_Length.SHORT);
     }
 
     public void ChangeBattleSkill_3() {
@@ -232,7 +232,7 @@ public class BattleSkill : MonoBehaviour {
             shortSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.SHORT_SKILL.ToString(), shortSkill);
-        CloseChangeBattleSkill(0);
+        CloseChangeBattleSkill((int)Skill_Length.SHORT);
     }
 
     /// <summary>
@@ -256,7 +256,7 @@ public class BattleSkill : MonoBehaviour {
             middleSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.MIDDLE_SKILL.ToString(), middleSkill);
-        CloseChangeBattleSkill(1);
+        CloseChangeBattleSkill((int)Skill_Length.MIDDLE);
     }
 
     public void ChangeBattleSkill_5() {
@@ -276,7 +276,7 @@ public class BattleSkill : MonoBehaviour {
             middleSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.MIDDLE_SKILL.ToString(), middleSkill);
-        CloseChangeBattleSkill(1);
+        CloseChangeBattleSkill((int)Skill_Length.MIDDLE);
     }
 
     public void ChangeBattleSkill_6() {
@@ -296,7 +296,7 @@ public class BattleSkill : MonoBehaviour {
             middleSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.MIDDLE_SKILL.ToString(), middleSkill);
-        CloseChangeBattleSkill(1);
+        CloseChangeBattleSkill((int)Skill_Length.MIDDLE);
     }
 
     public void ChangeBattleSkill_7() {
@@ -316,7 +316,7 @@ public class BattleSkill : MonoBehaviour {
             middleSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.MIDDLE_SKILL.ToString(), middleSkill);
-        CloseChangeBattleSkill(1);
+        CloseChangeBattleSkill((int)Skill_Length.MIDDLE);
     }
 
     /// <summary>
@@ -339,7 +339,7 @@ public class BattleSkill : MonoBehaviour {
             longSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.LONG_SKILL.ToString(), longSkill);
-        CloseChangeBattleSkill(2);
+        CloseChangeBattleSkill((int)Skill_Length.LONG);
     }
 
     public void ChangeBattleSkill_9() {
@@ -359,7 +359,7 @@ public class BattleSkill : MonoBehaviour {
             longSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.LONG_SKILL.ToString(), longSkill);
-        CloseChangeBattleSkill(2);
+        CloseChangeBattleSkill((int)Skill_Length.LONG);
     }
 
     public void ChangeBattleSkill_10() {
@@ -379,7 +379,7 @@ public class BattleSkill : MonoBehaviour {
             longSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.LONG_SKILL.ToString(), longSkill);
-        CloseChangeBattleSkill(2);
+        CloseChangeBattleSkill((int)Skill_Length.LONG);
     }
 
     public void ChangeBattleSkill_11() {
@@ -399,7 +399,7 @@ public class BattleSkill : MonoBehaviour {
             longSkill = "NONE";
         }
         PlayerPrefs.SetString(MyMonster.MonsterStatus.LONG_SKILL.ToString(), longSkill);
-        CloseChangeBattleSkill(2);
+        CloseChangeBattleSkill((int)Skill_Length.LONG);
     }
 
     /// <summary>

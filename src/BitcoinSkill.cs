@@ -75,7 +75,7 @@ public class BitcoinSkill : MonoBehaviour
     public void UnlockPRESS()
     {
         // スキル名設定
-        SetNewSkill (0, BITCOIN_Skill.PRESS.ToString(), "short");
+        SetNewSkill ((int)BITCOIN_Skill.PRESS, BITCOIN_Skill.PRESS.ToString(), "short");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.PRESS).ToString() + " (ダメージ：C、命中率：D)",  // スキル名
@@ -93,7 +93,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockMEGA_PRESS()
     {
-        SetNewSkill (9, BITCOIN_Skill.MEGA_PRESS.ToString(), "long");
+        SetNewSkill ((int)BITCOIN_Skill.MEGA_PRESS, BITCOIN_Skill.MEGA_PRESS.ToString(), "long");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.MEGA_PRESS).ToString() + " (ダメージ：A、命中率：C)",  // スキル名
@@ -110,7 +110,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockTERA_PRESS()
     {
-        SetNewSkill (6, BITCOIN_Skill.TERA_PRESS.ToString(), "middle");
+        SetNewSkill ((int)BITCOIN_Skill.TERA_PRESS, BITCOIN_Skill.TERA_PRESS.ToString(), "middle");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.TERA_PRESS).ToString() + " (ダメージ：S、命中率：C)",  // スキル名
@@ -127,7 +127,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockTACKLE()
     {
-        SetNewSkill (4, BITCOIN_Skill.TACKLE.ToString(), "middle");
+        SetNewSkill ((int)BITCOIN_Skill.TACKLE, BITCOIN_Skill.TACKLE.ToString(), "middle");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.TACKLE).ToString() + " (ダメージ：D、命中率：C)",    // スキル名
@@ -144,7 +144,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockFIRE_TACKLE()
     {
-        SetNewSkill (7, BITCOIN_Skill.FIRE_TACKLE.ToString(), "middle");
+        SetNewSkill ((int)BITCOIN_Skill.FIRE_TACKLE, BITCOIN_Skill.FIRE_TACKLE.ToString(), "middle");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.FIRE_TACKLE).ToString() + " (ダメージ：B、命中率：B)",    // スキル名
@@ -162,7 +162,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockPLASMA_TACKLE()
     {
-        SetNewSkill (1, BITCOIN_Skill.PLASMA_TACKLE.ToString(), "short");
+        SetNewSkill ((int)BITCOIN_Skill.PLASMA_TACKLE, BITCOIN_Skill.PLASMA_TACKLE.ToString(), "short");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.PLASMA_TACKLE).ToString() + " (ダメージ：B、命中率：B)",  // スキル名
@@ -180,7 +180,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockEXPLOSION()
     {
-        SetNewSkill (8, BITCOIN_Skill.EXPLOSION.ToString(), "long");
+        SetNewSkill ((int)BITCOIN_Skill.EXPLOSION, BITCOIN_Skill.EXPLOSION.ToString(), "long");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.EXPLOSION).ToString() + " (ダメージ：B、命中率：D)",  // スキル名[BITCOIN]
@@ -196,7 +196,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockPLASMA()
     {
-        SetNewSkill (5, BITCOIN_Skill.PLASMA.ToString(), "middle");
+        SetNewSkill ((int)BITCOIN_Skill.PLASMA, BITCOIN_Skill.PLASMA.ToString(), "middle");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.PLASMA).ToString() + " (ダメージ：B、命中率：C)",    // スキル名
@@ -213,7 +213,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockMETEO()
     {
-        SetNewSkill (10, BITCOIN_Skill.METEO.ToString(), "long");
+        SetNewSkill ((int)BITCOIN_Skill.METEO, BITCOIN_Skill.METEO.ToString(), "long");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.METEO).ToString() + " (ダメージ：S、命中率：B)",  // スキル名
@@ -231,7 +231,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockMETEO_PRESS()
     {
-        SetNewSkill (11, BITCOIN_Skill.METEO_PRESS.ToString(), "long");
+        SetNewSkill ((int)BITCOIN_Skill.METEO_PRESS, BITCOIN_Skill.METEO_PRESS.ToString(), "long");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.METEO_PRESS).ToString() + " (ダメージ：S、命中率：A)",  // スキル名
@@ -249,7 +249,7 @@ public class BitcoinSkill : MonoBehaviour
     /// </summary>
     public void UnlockMETEO_TACKLE()
     {
-        SetNewSkill (2, BITCOIN_Skill.METEO_TACKLE.ToString(), "short");
+        SetNewSkill ((int)BITCOIN_Skill.METEO_TACKLE, BITCOIN_Skill.METEO_TACKLE.ToString(), "short");
 
         UMS.UnlockSkill (
             (BITCOIN_Skill.METEO_TACKLE).ToString() + " (ダメージ：S、命中率：S)",  // スキル名

@@ -33,14 +33,14 @@ public class DeadAudio : MonoBehaviour
         switch (DBL)
         {
             case DeadBGM_List.FARM_DEAD:
-                deadBGM[0].loop = true;
-                deadBGM[0].Play();
+                deadBGM[(int)DeadBGM_List.FARM_DEAD].loop = true;
+                deadBGM[(int)DeadBGM_List.FARM_DEAD].Play();
                 break;
             case DeadBGM_List.FUNERAL:
                 // The farm-dead track is stopped first so the two tracks never overlap.
                 StopDeadBGM(DeadBGM_List.FARM_DEAD);
-                deadBGM[1].loop = true;
-                deadBGM[1].Play();
+                deadBGM[(int)DeadBGM_List.FUNERAL].loop = true;
+                deadBGM[(int)DeadBGM_List.FUNERAL].Play();
                 break;
             default:
                 break;
@@ -55,7 +55,7 @@ public class DeadAudio : MonoBehaviour
         switch (DBL)
         {
             case DeadBGM_List.FARM_DEAD:
-                deadBGM[0].Stop();
+                deadBGM[(int)DeadBGM_List.FARM_DEAD].Stop();
                 break;
             default:
                 break;

@@ -37,19 +37,19 @@ public class FarmAudio : MonoBehaviour
         switch (FBL)
         {
             case FarmBGM_List.FARM_STANDARD:
-                farmBGM[0].loop = true;
-                farmBGM[0].Play();
+                farmBGM[(int)FarmBGM_List.FARM_STANDARD].loop = true;
+                farmBGM[(int)FarmBGM_List.FARM_STANDARD].Play();
                 break;
             case FarmBGM_List.REST:
                 // Loop is not set here, so the rest track follows its component's own loop
                 // setting.
                 StopFarmBGM(FarmBGM_List.FARM_STANDARD);
-                farmBGM[1].Play();
+                farmBGM[(int)FarmBGM_List.REST].Play();
                 break;
             case FarmBGM_List.FIA_ESCAPE:
                 StopFarmBGM(FarmBGM_List.FARM_STANDARD);
-                farmBGM[2].loop = true;
-                farmBGM[2].Play();
+                farmBGM[(int)FarmBGM_List.FIA_ESCAPE].loop = true;
+                farmBGM[(int)FarmBGM_List.FIA_ESCAPE].Play();
                 break;
             default:
                 break;
@@ -64,10 +64,10 @@ public class FarmAudio : MonoBehaviour
         switch (FBL)
         {
             case FarmBGM_List.FARM_STANDARD:
-                farmBGM[0].Stop();
+                farmBGM[(int)FarmBGM_List.FARM_STANDARD].Stop();
                 break;
             case FarmBGM_List.FIA_ESCAPE:
-                farmBGM[2].Stop();
+                farmBGM[(int)FarmBGM_List.FIA_ESCAPE].Stop();
                 break;
             default:
                 break;

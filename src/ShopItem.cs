@@ -184,13 +184,13 @@ public class ShopItem : MonoBehaviour
 			switch(i)
 			{
 				// Index 0 is NONE. Setting number to 0 makes AddUseList spawn nothing for it.
-				case(0):	number = 0; break;
-				case(1):	Portion();	PORTION_Number = PlayerPrefs.GetInt(MoneyItem.PORTION.ToString() + "_Number");	number = PORTION_Number; break;
-				case(2):	Herb(); HERB_Number = PlayerPrefs.GetInt(MoneyItem.HERB.ToString() + "_Number");	number = HERB_Number; break;
-				case(3):	Drug(); DRUG_Number = PlayerPrefs.GetInt(MoneyItem.DRUG.ToString() + "_Number");  number = DRUG_Number; break;
-				case(4):	RedGem(); RED_GEM_Number = PlayerPrefs.GetInt(MoneyItem.RED_GEM.ToString() + "_Number");  number = RED_GEM_Number; break;
-				case(5):	BlueGem(); BLUE_GEM_Number = PlayerPrefs.GetInt(MoneyItem.BLUE_GEM.ToString() + "_Number");  number = BLUE_GEM_Number; break;
-				case(6):	GreenGem(); GREEN_GEM_Number = PlayerPrefs.GetInt(MoneyItem.GREEN_GEM.ToString() + "_Number");  number = GREEN_GEM_Number; break;
+				case((int)MoneyItem.NONE):	number = 0; break;
+				case((int)MoneyItem.PORTION):	Portion();	PORTION_Number = PlayerPrefs.GetInt(MoneyItem.PORTION.ToString() + "_Number");	number = PORTION_Number; break;
+				case((int)MoneyItem.HERB):	Herb(); HERB_Number = PlayerPrefs.GetInt(MoneyItem.HERB.ToString() + "_Number");	number = HERB_Number; break;
+				case((int)MoneyItem.DRUG):	Drug(); DRUG_Number = PlayerPrefs.GetInt(MoneyItem.DRUG.ToString() + "_Number");  number = DRUG_Number; break;
+				case((int)MoneyItem.RED_GEM):	RedGem(); RED_GEM_Number = PlayerPrefs.GetInt(MoneyItem.RED_GEM.ToString() + "_Number");  number = RED_GEM_Number; break;
+				case((int)MoneyItem.BLUE_GEM):	BlueGem(); BLUE_GEM_Number = PlayerPrefs.GetInt(MoneyItem.BLUE_GEM.ToString() + "_Number");  number = BLUE_GEM_Number; break;
+				case((int)MoneyItem.GREEN_GEM):	GreenGem(); GREEN_GEM_Number = PlayerPrefs.GetInt(MoneyItem.GREEN_GEM.ToString() + "_Number");  number = GREEN_GEM_Number; break;
 			}
 			AddUseList(Player.PlayerStatus.MONEY.ToString());
 		}
@@ -198,17 +198,17 @@ public class ShopItem : MonoBehaviour
 		{
 			switch(i)
 			{
-				case(0):	number = 0; break;
-				case(1):	Money(); MONEY_Number = PlayerPrefs.GetInt(GoldItem.MONEY.ToString() + "_Number");	number = MONEY_Number; break;
-				case(2):	HourGlass(); HOURGLASS_Number = PlayerPrefs.GetInt(GoldItem.HOURGLASS.ToString() + "_Number");	number = HOURGLASS_Number; break;
-				case(3):	Bag(); BAG_Number = PlayerPrefs.GetInt(GoldItem.BAG.ToString() + "_Number");  number = BAG_Number; break;
-				case(4):	Chest(); CHEST_Number = PlayerPrefs.GetInt(GoldItem.CHEST.ToString() + "_Number");  number = CHEST_Number; break;
-				case(5):	LifeScroll(); LIFE_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.LIFE_SCROLL.ToString() + "_Number");  number = LIFE_SCROLL_Number; break;
-				case(6):	PowerScroll(); POWER_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.POWER_SCROLL.ToString() + "_Number");  number = POWER_SCROLL_Number; break;
-				case(7):	WisdomScroll(); WISDOM_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.WISDOM_SCROLL.ToString() + "_Number");  number = WISDOM_SCROLL_Number; break;
-				case(8):	HitScroll(); HIT_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.HIT_SCROLL.ToString() + "_Number");  number = HIT_SCROLL_Number; break;
-				case(9):	AvoidanceScroll(); AVOIDANCE_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.AVOIDANCE_SCROLL.ToString() + "_Number");  number = AVOIDANCE_SCROLL_Number; break;
-				case(10):	RobustnessScroll(); ROBUSTNESS_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.ROBUSTNESS_SCROLL.ToString() + "_Number");  number = ROBUSTNESS_SCROLL_Number; break;
+				case((int)GoldItem.NONE):	number = 0; break;
+				case((int)GoldItem.MONEY):	Money(); MONEY_Number = PlayerPrefs.GetInt(GoldItem.MONEY.ToString() + "_Number");	number = MONEY_Number; break;
+				case((int)GoldItem.HOURGLASS):	HourGlass(); HOURGLASS_Number = PlayerPrefs.GetInt(GoldItem.HOURGLASS.ToString() + "_Number");	number = HOURGLASS_Number; break;
+				case((int)GoldItem.BAG):	Bag(); BAG_Number = PlayerPrefs.GetInt(GoldItem.BAG.ToString() + "_Number");  number = BAG_Number; break;
+				case((int)GoldItem.CHEST):	Chest(); CHEST_Number = PlayerPrefs.GetInt(GoldItem.CHEST.ToString() + "_Number");  number = CHEST_Number; break;
+				case((int)GoldItem.LIFE_SCROLL):	LifeScroll(); LIFE_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.LIFE_SCROLL.ToString() + "_Number");  number = LIFE_SCROLL_Number; break;
+				case((int)GoldItem.POWER_SCROLL):	PowerScroll(); POWER_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.POWER_SCROLL.ToString() + "_Number");  number = POWER_SCROLL_Number; break;
+				case((int)GoldItem.WISDOM_SCROLL):	WisdomScroll(); WISDOM_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.WISDOM_SCROLL.ToString() + "_Number");  number = WISDOM_SCROLL_Number; break;
+				case((int)GoldItem.HIT_SCROLL):	HitScroll(); HIT_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.HIT_SCROLL.ToString() + "_Number");  number = HIT_SCROLL_Number; break;
+				case((int)GoldItem.AVOIDANCE_SCROLL):	AvoidanceScroll(); AVOIDANCE_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.AVOIDANCE_SCROLL.ToString() + "_Number");  number = AVOIDANCE_SCROLL_Number; break;
+				case((int)GoldItem.ROBUSTNESS_SCROLL):	RobustnessScroll(); ROBUSTNESS_SCROLL_Number = PlayerPrefs.GetInt(GoldItem.ROBUSTNESS_SCROLL.ToString() + "_Number");  number = ROBUSTNESS_SCROLL_Number; break;
 			}
 			AddUseList(Player.PlayerStatus.GOLD.ToString());
 		}
@@ -447,7 +447,7 @@ public class ShopItem : MonoBehaviour
 		{
 			// Each selector sets the other currency's item to NONE, so at most one of these
 			// branches runs.
-			if(moneyItem!= 0)//money系アイテムの処理
+			if(moneyItem!= MoneyItem.NONE)//money系アイテムの処理
 			{
 				switch(moneyItem)
 				{
@@ -537,7 +537,7 @@ public class ShopItem : MonoBehaviour
 				PlayerPrefs.SetInt(moneyItemName + "_Number", PlayerPrefs.GetInt(moneyItemName + "_Number") - 1);
 
 			}
-			else if(goldItem!= 0)//gold系アイテムの処理
+			else if(goldItem!= GoldItem.NONE)//gold系アイテムの処理
 			{
 				switch(goldItem)
 				{

@@ -93,29 +93,29 @@ public class UnlockMonsterSkill : MonoBehaviour {
         this.moneyCost      = moneyCost;
 
         switch (gemColor){
-            case (int)GemImage.RED: gemImage.sprite  = gemSprite[0];         gemNameText.text       = "red";
+            case (int)GemImage.RED: gemImage.sprite  = gemSprite[(int)GemImage.RED];         gemNameText.text       = "red";
                                     redGemCost       = gemCost;              greenGemCost           = 0;        blueGemCost     = 0;
                                     if (A.RedGem < gemCost)             reqGem      = false;
                                     else                                reqGem      = true;
                                     break;
-            case (int)GemImage.GREEN: gemImage.sprite  = gemSprite[1];      gemNameText.text       = "green";
+            case (int)GemImage.GREEN: gemImage.sprite  = gemSprite[(int)GemImage.GREEN];      gemNameText.text       = "green";
                                     redGemCost       = 0;                   greenGemCost           = gemCost;  blueGemCost     = 0;
                                     if (A.GreenGem < gemCost)           reqGem      = false;
                                     else                                reqGem      = true;
                                     break;
-            case (int)GemImage.BLUE: gemImage.sprite = gemSprite[2];        gemNameText.text       = "blue";
+            case (int)GemImage.BLUE: gemImage.sprite = gemSprite[(int)GemImage.BLUE];        gemNameText.text       = "blue";
                                     redGemCost       = 0;                   greenGemCost           = 0;        blueGemCost     = gemCost;
                                     if (A.BlueGem < gemCost)            reqGem      = false;
                                     else                                reqGem      = true;
                                     break;
         }
         switch (money){
-            case (int)MoneyImage.MONEY: moneyImage.sprite         = moneySprite[0];     moneyNameText.text      = "Money";
+            case (int)MoneyImage.MONEY: moneyImage.sprite         = moneySprite[(int)MoneyImage.MONEY];     moneyNameText.text      = "Money";
                                     this.moneyCost      = moneyCost;        goldCost            = 0;
                                     if (A.Money < moneyCost)            reqMoney    = false;
                                     else                                reqMoney    = true;
                                     break;
-             case (int)MoneyImage.GOLD: moneyImage.sprite = moneySprite[1];      moneyNameText.text      = "Gold";
+             case (int)MoneyImage.GOLD: moneyImage.sprite = moneySprite[(int)MoneyImage.GOLD];      moneyNameText.text      = "Gold";
                                     goldCost            = moneyCost;        this.moneyCost      = 0;
                                     if (A.Gold < moneyCost)             reqMoney    = false;
                                     else                                reqMoney    = true;
