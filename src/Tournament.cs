@@ -116,8 +116,8 @@ public class Tournament : MonoBehaviour
     			// Button objects are found by the rank letter followed by the column, e.g. row 2,
     			// column 3 gives "B3". The hierarchy must use exactly these names or Find returns
     			// null.
-    			tournamentButton[i,j] = GameObject.Find("Canvas").transform.Find("Tournament/TournamentPanel/TournamentButton/" + ((TournamentRank)System.Enum.ToObject(typeof(TournamentRank), i)).ToString() + j.ToString()).GetComponent<Button>();
-					tournamentButtonImage[i,j] = GameObject.Find("Canvas").transform.Find("Tournament/TournamentPanel/TournamentButton/" + ((TournamentRank)System.Enum.ToObject(typeof(TournamentRank), i)).ToString() + j.ToString()).GetComponent<Image>();
+    			tournamentButton[i,j] = GameObject.Find("Canvas").transform.Find("Tournament/TournamentPanel/TournamentButton/" + ((TournamentRank)i).ToString() + j.ToString()).GetComponent<Button>();
+					tournamentButtonImage[i,j] = GameObject.Find("Canvas").transform.Find("Tournament/TournamentPanel/TournamentButton/" + ((TournamentRank)i).ToString() + j.ToString()).GetComponent<Image>();
     		}
     	}
     }
@@ -131,7 +131,7 @@ public class Tournament : MonoBehaviour
    		{
    			for(int j = 0;j <4;j++)
    			{
-   				ChangeTournamentScheduleColor(i,j,0);
+   				ChangeTournamentScheduleColor(i,j,(int)TournamentButtonImage.GREY);
    			}
    		}
     	// The schedule must run before the rank and week checks, because
@@ -232,50 +232,50 @@ public class Tournament : MonoBehaviour
     		case 2:
     			break;
     		case 3:
-    			// Tournaments run only in months 3, 6, 9 and 12, always in week column 3; sprite
-    			// index 3 is used for S and A, 2 for B and C, and 1 for D and E.
-    			ChangeTournamentScheduleColor(0,3,3);
-    			ChangeTournamentScheduleColor(1,3,3);
-    			ChangeTournamentScheduleColor(2,3,2);
-    			ChangeTournamentScheduleColor(3,3,2);
-    			ChangeTournamentScheduleColor(4,3,1);
-    			ChangeTournamentScheduleColor(5,3,1);
+    			// Tournaments run only in months 3, 6, 9 and 12, always in week column 3; red is
+    			// used for S and A, orange for B and C, and green for D and E.
+    			ChangeTournamentScheduleColor(0,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(1,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(2,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(3,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(4,3,(int)TournamentButtonImage.GREEN);
+    			ChangeTournamentScheduleColor(5,3,(int)TournamentButtonImage.GREEN);
     			break;
     		case 4:
     			break;
     		case 5:
     			break;
     		case 6:
-    			ChangeTournamentScheduleColor(0,3,3);
-    			ChangeTournamentScheduleColor(1,3,3);
-    			ChangeTournamentScheduleColor(2,3,2);
-    			ChangeTournamentScheduleColor(3,3,2);
-    			ChangeTournamentScheduleColor(4,3,1);
-    			ChangeTournamentScheduleColor(5,3,1);
+    			ChangeTournamentScheduleColor(0,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(1,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(2,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(3,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(4,3,(int)TournamentButtonImage.GREEN);
+    			ChangeTournamentScheduleColor(5,3,(int)TournamentButtonImage.GREEN);
     			break;
     		case 7:
     			break;
     		case 8:
     			break;
     		case 9:
-    			ChangeTournamentScheduleColor(0,3,3);
-    			ChangeTournamentScheduleColor(1,3,3);
-    			ChangeTournamentScheduleColor(2,3,2);
-    			ChangeTournamentScheduleColor(3,3,2);
-    			ChangeTournamentScheduleColor(4,3,1);
-    			ChangeTournamentScheduleColor(5,3,1);
+    			ChangeTournamentScheduleColor(0,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(1,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(2,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(3,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(4,3,(int)TournamentButtonImage.GREEN);
+    			ChangeTournamentScheduleColor(5,3,(int)TournamentButtonImage.GREEN);
     			break;
     		case 10:
     			break;
     		case 11:
     			break;
     		case 12:
-    			ChangeTournamentScheduleColor(0,3,3);
-    			ChangeTournamentScheduleColor(1,3,3);
-    			ChangeTournamentScheduleColor(2,3,2);
-    			ChangeTournamentScheduleColor(3,3,2);
-    			ChangeTournamentScheduleColor(4,3,1);
-    			ChangeTournamentScheduleColor(5,3,1);
+    			ChangeTournamentScheduleColor(0,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(1,3,(int)TournamentButtonImage.RED);
+    			ChangeTournamentScheduleColor(2,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(3,3,(int)TournamentButtonImage.ORANGE);
+    			ChangeTournamentScheduleColor(4,3,(int)TournamentButtonImage.GREEN);
+    			ChangeTournamentScheduleColor(5,3,(int)TournamentButtonImage.GREEN);
     			break;
     	}
     }
@@ -283,7 +283,7 @@ public class Tournament : MonoBehaviour
 
     public void ChangeTournamentScheduleColor(int i, int j, int colorNumber)
     {
-    	if(colorNumber != 0)
+    	if(colorNumber != (int)TournamentButtonImage.GREY)
     	{
     		// The sprite is picked by index from Resources.LoadAll, so the order of the loaded
     		// sprites must match TournamentButtonImage (GREY, GREEN, ORANGE, RED). colorNumber
@@ -297,7 +297,7 @@ public class Tournament : MonoBehaviour
 			tournamentButton[i,j].onClick.AddListener(WriteTournamentDetail);
 			SetDetail(i,j,EnemyStatusButtonAddListener(i,j));
     	}
-    	else if(colorNumber == 0)
+    	else if(colorNumber == (int)TournamentButtonImage.GREY)
     	{
     		tournamentButtonImage[i,j].sprite = tournamentButtonSprite[colorNumber];
     		tournamentButton[i,j].interactable = false;
@@ -463,8 +463,8 @@ public class Tournament : MonoBehaviour
     	tournamentRewardMoney = 6000;
     	// Each gem reward is the money reward divided by 100, e.g. 6000 gives 60 red and 60 green
     	// gems.
-    	tournamentRewardRedGemNumber = (int)tournamentRewardMoney / 100;
-			tournamentRewardGreenGemNumber = (int)tournamentRewardMoney / 100;
+    	tournamentRewardRedGemNumber = tournamentRewardMoney / 100;
+			tournamentRewardGreenGemNumber = tournamentRewardMoney / 100;
     	PlayerPrefs.SetString("tournamentName", tournamentName);
     	PlayerPrefs.SetString("tournamentRank", tournamentRank);
     	PlayerPrefs.SetInt("tournamentRewardMoney", tournamentRewardMoney);
@@ -492,8 +492,8 @@ public class Tournament : MonoBehaviour
     	tournamentName = TournamentName.OFFICIAL_A_RANK.ToString();
     	tournamentRank = TournamentRank.A.ToString();
     	tournamentRewardMoney = 5000;
-    	tournamentRewardRedGemNumber = (int)tournamentRewardMoney / 100;
-			tournamentRewardGreenGemNumber = (int)tournamentRewardMoney / 100;
+    	tournamentRewardRedGemNumber = tournamentRewardMoney / 100;
+			tournamentRewardGreenGemNumber = tournamentRewardMoney / 100;
     	PlayerPrefs.SetString("tournamentName", tournamentName);
     	PlayerPrefs.SetString("tournamentRank", tournamentRank);
     	PlayerPrefs.SetInt("tournamentRewardMoney", tournamentRewardMoney);
@@ -509,8 +509,8 @@ public class Tournament : MonoBehaviour
     	tournamentName = TournamentName.OFFICIAL_B_RANK.ToString();
     	tournamentRank = TournamentRank.B.ToString();
     	tournamentRewardMoney = 4000;
-    	tournamentRewardRedGemNumber = (int)tournamentRewardMoney/ 100;
-			tournamentRewardGreenGemNumber = (int)tournamentRewardMoney / 100;
+    	tournamentRewardRedGemNumber = tournamentRewardMoney / 100;
+			tournamentRewardGreenGemNumber = tournamentRewardMoney / 100;
     	PlayerPrefs.SetString("tournamentName", tournamentName);
     	PlayerPrefs.SetString("tournamentRank", tournamentRank);
     	PlayerPrefs.SetInt("tournamentRewardMoney", tournamentRewardMoney);
@@ -526,8 +526,8 @@ public class Tournament : MonoBehaviour
     	tournamentName = TournamentName.OFFICIAL_C_RANK.ToString();
     	tournamentRank = TournamentRank.C.ToString();
     	tournamentRewardMoney = 3000;
-    	tournamentRewardRedGemNumber = (int)tournamentRewardMoney/ 100;
-			tournamentRewardGreenGemNumber = (int)tournamentRewardMoney / 100;
+    	tournamentRewardRedGemNumber = tournamentRewardMoney / 100;
+			tournamentRewardGreenGemNumber = tournamentRewardMoney / 100;
     	PlayerPrefs.SetString("tournamentName", tournamentName);
     	PlayerPrefs.SetString("tournamentRank", tournamentRank);
 			PlayerPrefs.SetInt("tournamentRewardMoney", tournamentRewardMoney);
@@ -552,8 +552,8 @@ public class Tournament : MonoBehaviour
     	tournamentName = TournamentName.OFFICIAL_D_RANK.ToString();
     	tournamentRank = TournamentRank.D.ToString();
     	tournamentRewardMoney = 2000;
-    	tournamentRewardRedGemNumber = (int)tournamentRewardMoney/ 100;
-			tournamentRewardGreenGemNumber = (int)tournamentRewardMoney / 100;
+    	tournamentRewardRedGemNumber = tournamentRewardMoney / 100;
+			tournamentRewardGreenGemNumber = tournamentRewardMoney / 100;
     	PlayerPrefs.SetString("tournamentName", tournamentName);
     	PlayerPrefs.SetString("tournamentRank", tournamentRank);
 			PlayerPrefs.SetInt("tournamentRewardMoney", tournamentRewardMoney);
@@ -569,8 +569,8 @@ public class Tournament : MonoBehaviour
     	tournamentName = TournamentName.OFFICIAL_E_RANK.ToString();
     	tournamentRank = TournamentRank.E.ToString();
     	tournamentRewardMoney = 1000;
-    	tournamentRewardRedGemNumber = (int)tournamentRewardMoney/ 100;
-			tournamentRewardGreenGemNumber = (int)tournamentRewardMoney / 100;
+    	tournamentRewardRedGemNumber = tournamentRewardMoney / 100;
+			tournamentRewardGreenGemNumber = tournamentRewardMoney / 100;
     	PlayerPrefs.SetString("tournamentName", tournamentName);
     	PlayerPrefs.SetString("tournamentRank", tournamentRank);
 			PlayerPrefs.SetInt("tournamentRewardMoney", tournamentRewardMoney);
