@@ -172,10 +172,10 @@ public class LoadMonster:UnityEngine.MonoBehaviour
 		// Each of the 12 player skill entries is keyed by the skill index followed by the slot
 		// digit. For example, skill 3 in slot 7 is read from "SAVE_PLAYER_SKILL37" and written to
 		// the active key "PLAYER_SKILL3", so that the slot suffix is dropped.
-		for(int aba = 0; aba < 12; aba++)
+		for(int i = 0; i < 12; i++)
 		{
-			UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.PLAYER_SKILL.ToString()+aba.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_PLAYER_SKILL.ToString()+aba.ToString()+a.ToString()));
- 		 	UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.PLAYER_SKILL_USE_NUMBER.ToString()+aba.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_PLAYER_SKILL_USE_NUMBER.ToString()+aba.ToString()+a.ToString()));
+			UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.PLAYER_SKILL.ToString()+i.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_PLAYER_SKILL.ToString()+i.ToString()+a.ToString()));
+ 		 	UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString()+a.ToString()));
 		} 		
 		
 		//ワークショップのステータスを読込ポケモンにする

@@ -405,8 +405,8 @@ public class BattleSkill : MonoBehaviour {
     /// <summary>
     /// Closes the toggle for a range. Any value outside 0-2, including OUT, does nothing.
     /// </summary>
-    public void CloseChangeBattleSkill(int lengthName) {
-        switch (lengthName) {
+    public void CloseChangeBattleSkill(int skillLength) {
+        switch (skillLength) {
             case (int)Skill_Length.SHORT:
                 changeSkillNameToggle[0].isOn = false;
                 break;

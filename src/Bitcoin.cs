@@ -590,7 +590,7 @@ public class Bitcoin : MonoBehaviour
                         // The twenty moves all happen in the same frame, so the user jumps a total
                         // of 1.0 unit (20 × -0.05) along its local x axis, with no animation of
                         // the move.
-                        for (int zy = 0; zy < 20; zy++)
+                        for (int i = 0; i < 20; i++)
                         {
                             player.gameObject.transform.Translate(-0.05f, 0.0f, 0.0f);
                         }
@@ -606,7 +606,7 @@ public class Bitcoin : MonoBehaviour
                     else if (random <= BD.HitAccuracy(hitAptitudeD))
                     {
                         yield return new WaitForSeconds(0.7f);
-                        for (int aaa = 0; aaa < 20; aaa++)
+                        for (int i = 0; i < 20; i++)
                         {
                             player.gameObject.transform.Translate(-0.05f, 0.0f, 0.0f);
                         }
@@ -1045,7 +1045,7 @@ public class Bitcoin : MonoBehaviour
                     if (random > BD.HitAccuracy2(hitAptitudeD))
                     {
                         yield return new WaitForSeconds(0.7f);
-                        for (int zk = 0; zk < 20; zk++)
+                        for (int i = 0; i < 20; i++)
                         {
                             player.gameObject.transform.Translate(-0.05f, 0.0f, 0.0f);
                         }
@@ -1059,7 +1059,7 @@ public class Bitcoin : MonoBehaviour
                     else if (random <= BD.HitAccuracy2(hitAptitudeD))
                     {
                         yield return new WaitForSeconds(0.7f);
-                        for (int zm = 0; zm < 20; zm++)
+                        for (int i = 0; i < 20; i++)
                         {
                             player.gameObject.transform.Translate(-0.05f, 0.0f, 0.0f);
                         }

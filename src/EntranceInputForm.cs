@@ -246,8 +246,8 @@ public class EntranceInputForm : MonoBehaviour
     public void DeleteText()
     {
         // Clears InputField.text so the field's value and the displayed Text both reset.
-        InputField InputText = GameObject.Find("Canvas").transform.Find("InputForm/InputField").GetComponent<InputField>();
-        InputText.text = string.Empty;
+        InputField inputField = GameObject.Find("Canvas").transform.Find("InputForm/InputField").GetComponent<InputField>();
+        inputField.text = string.Empty;
     }
 
     //--------GetSet--------

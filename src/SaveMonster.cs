@@ -214,13 +214,13 @@ public class SaveMonster : MonoBehaviour
 
         // A null obj leaves the last selected object in place, and if none was ever selected this
         // line throws.
-        var name = slotNumberObject.name;
+        var slotNumberCheck = slotNumberObject.name;
 
         // A name outside "Save0" to "Save9" matches nothing, so slotNumber keeps its previous
         // value.
         for (int i = 0; i < 10; i++)
         {
-            if (name == "Save" + i.ToString())
+            if (slotNumberCheck == "Save" + i.ToString())
             {
                 slotNumber = i;
             }

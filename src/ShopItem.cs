@@ -527,8 +527,8 @@ public class ShopItem : MonoBehaviour
 				}
 				// Find returns the first child with this name. Any one copy of the item is
 				// removed, since all copies are identical.
-				GameObject aa = moneyParent.transform.Find(moneyItemName).gameObject;
-				Destroy(aa);
+				GameObject usedItemButton = moneyParent.transform.Find(moneyItemName).gameObject;
+				Destroy(usedItemButton);
 
 				CloseUseItemCheckPanel();
 
@@ -587,8 +587,8 @@ public class ShopItem : MonoBehaviour
 						M.Talk(Character.FIA.ToString(),(int)FIA_Face.NATURAL,"丈夫さが10上がったよ");
 						break;
 				}
-				GameObject aaa = goldParent.transform.Find(goldItemName).gameObject;
-				Destroy(aaa);
+				GameObject usedItemButton = goldParent.transform.Find(goldItemName).gameObject;
+				Destroy(usedItemButton);
 
 				CloseUseItemCheckPanel();
 

@@ -30,9 +30,9 @@ public class TrainingAudio : MonoBehaviour
         
     }
 
-    public void PlayTrainingBGM(TrainingBGM_List FBL)
+    public void PlayTrainingBGM(TrainingBGM_List TBL)
     {
-        switch (FBL)
+        switch (TBL)
         {
             case TrainingBGM_List.TRAINING_STANDARD:
                 trainingBGM[(int)TrainingBGM_List.TRAINING_STANDARD].loop = true;
@@ -48,13 +48,13 @@ public class TrainingAudio : MonoBehaviour
         }
     }
 
-    public void StopTrainingBGM(TrainingBGM_List FBL)
+    public void StopTrainingBGM(TrainingBGM_List TBL)
     {
-        if(FBL == TrainingBGM_List.TRAINING_STANDARD)
+        if(TBL == TrainingBGM_List.TRAINING_STANDARD)
         {
             trainingBGM[(int)TrainingBGM_List.TRAINING_STANDARD].Stop();
         }
-        else if(FBL == TrainingBGM_List.FIA_ESCAPE)
+        else if(TBL == TrainingBGM_List.FIA_ESCAPE)
         {
             trainingBGM[(int)TrainingBGM_List.FIA_ESCAPE].Stop();
         }
