@@ -28,7 +28,7 @@ public class DeleteMonster:UnityEngine.MonoBehaviour
  	private void Start ()
  	{
  		// Replaces any Inspector value with the MyMonster on this GameObject.
- 		MM= base.GetComponent<MyMonster>();
+ 		MM= GetComponent<MyMonster>();
  	}	
  	private void Update ()
  	{
@@ -111,10 +111,10 @@ public class LoadMonster:UnityEngine.MonoBehaviour
  	/// </summary>
  	private void Start ()
  	{
- 		MM= base.GetComponent<MyMonster>();
-		WSM= base.GetComponent<WorkshopSetMonster>();
-		M= base.GetComponent<Message>();
-		SM= base.GetComponent<SaveMonster>();
+ 		MM= GetComponent<MyMonster>();
+		WSM= GetComponent<WorkshopSetMonster>();
+		M= GetComponent<Message>();
+		SM= GetComponent<SaveMonster>();
  	}	
  	private void Update ()
  	{

@@ -43,7 +43,7 @@ public class BattleAudio : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        T = this.GetComponent<Tournament>();
+        T = GetComponent<Tournament>();
 
         // GameObject.Find only finds active objects, so Canvas/Option must be active when Start
         // runs.

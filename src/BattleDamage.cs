@@ -222,10 +222,10 @@ public class BattleDamage : MonoBehaviour
     {
         // All four components are taken from this GameObject. They replace any Inspector
         // references, so they must sit on the same object.
-        MM = this.gameObject.GetComponent<MyMonster>();
-        EM = this.gameObject.GetComponent<EnemyMonster>();
-        BAP = this.gameObject.GetComponent<BattleAP>();
-        BS = this.gameObject.GetComponent<BattleSkill>();
+        MM = gameObject.GetComponent<MyMonster>();
+        EM = gameObject.GetComponent<EnemyMonster>();
+        BAP = gameObject.GetComponent<BattleAP>();
+        BS = gameObject.GetComponent<BattleSkill>();
         // The tiers are set in Start, not in field initialisers, so these values override anything
         // entered in the Inspector. AttackDamageForAI called before Start would use 0 for every
         // tier.

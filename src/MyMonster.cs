@@ -516,7 +516,7 @@ public class MyMonster : MonoBehaviour
     {
         // P is only fetched in Start, so FarmStatus called before Start would throw on
         // WritePlayTime.
-        P = this.GetComponent<Player>();
+        P = GetComponent<Player>();
     }
 
     // Update is called once per frame

@@ -89,7 +89,7 @@ public class NameInputForm : MonoBehaviour
         // Names longer than 8 characters are cleared on end of edit; 8 or fewer are kept.
         if ( inputField.text.Length > 8)
             {
-                this.inputField.text = string.Empty; //空白に戻す
+                inputField.text = string.Empty; //空白に戻す
                 Debug.Log(inputField.text);
                 //再入力できるようにする
                 inputField.ActivateInputField();

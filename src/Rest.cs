@@ -51,11 +51,11 @@ public class Rest : MonoBehaviour
     void Start()
     {
         //オブジェクトからスクリプトをソンする処理
-        FA = this.GetComponent<FarmAudio>();
-        ST = this.GetComponent<SceneTransition>();
-        D = this.gameObject.GetComponent<Date>();
-        T = this.gameObject.GetComponent<Training>();
-        MM = this.gameObject.GetComponent<MyMonster>();
+        FA = GetComponent<FarmAudio>();
+        ST = GetComponent<SceneTransition>();
+        D = gameObject.GetComponent<Date>();
+        T = gameObject.GetComponent<Training>();
+        MM = gameObject.GetComponent<MyMonster>();
 
         //ステータスの取得
         GetStatus();

@@ -52,7 +52,7 @@ public class RippleSkill : MonoBehaviour
     void Start()
     {
         //オブジェクトのコンポーネントを指定
-        UMS = this.GetComponent<UnlockMonsterSkill> ();
+        UMS = GetComponent<UnlockMonsterSkill> ();
 
         //スキルの情報を格納する変数の初期化処理
         skillNumber = 0;

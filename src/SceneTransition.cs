@@ -85,9 +85,9 @@ public class SceneTransition : MonoBehaviour //シーン遷移用のクラス
 
     void Start()
     {
-        MM = this.gameObject.GetComponent<MyMonster>();
-        M = this.gameObject.GetComponent<Message>();
-        P = this.gameObject.GetComponent<Player>();
+        MM = gameObject.GetComponent<MyMonster>();
+        M = gameObject.GetComponent<Message>();
+        P = gameObject.GetComponent<Player>();
     }
 
     void Update()

@@ -87,10 +87,10 @@ public class Training : MonoBehaviour
     {
         // These lookups replace any Inspector assignments, so the components must sit on this same
         // GameObject.
-        M = this.GetComponent<Message>();
-        this.MM = this.gameObject.GetComponent<MyMonster>();
-        this.D = this.gameObject.GetComponent<Date>();
-        ST = this.GetComponent<SceneTransition>();
+        M = GetComponent<Message>();
+        MM = gameObject.GetComponent<MyMonster>();
+        D = gameObject.GetComponent<Date>();
+        ST = GetComponent<SceneTransition>();
     }
 
     private void Update()
@@ -103,32 +103,32 @@ public class Training : MonoBehaviour
     /// </summary>
     public void LifeTraining()
     {
-        this.MonsterTraining(this.MM.MonsterName, MonsterStatus.LIFE.ToString());
+        MonsterTraining(MM.MonsterName, MonsterStatus.LIFE.ToString());
     }
 
     public void PowerTraining()
     {
-        this.MonsterTraining(this.MM.MonsterName, MonsterStatus.POWER.ToString());
+        MonsterTraining(MM.MonsterName, MonsterStatus.POWER.ToString());
     }
 
     public void WisdomTraining()
     {
-        this.MonsterTraining(this.MM.MonsterName, MonsterStatus.WISDOM.ToString());
+        MonsterTraining(MM.MonsterName, MonsterStatus.WISDOM.ToString());
     }
 
     public void HitTraining()
     {
-        this.MonsterTraining(this.MM.MonsterName, MonsterStatus.HIT.ToString());
+        MonsterTraining(MM.MonsterName, MonsterStatus.HIT.ToString());
     }
 
     public void AvoidanceTraining()
     {
-        this.MonsterTraining(this.MM.MonsterName, MonsterStatus.AVOIDANCE.ToString());
+        MonsterTraining(MM.MonsterName, MonsterStatus.AVOIDANCE.ToString());
     }
 
     public void RobustnessTraining()
     {
-        this.MonsterTraining(this.MM.MonsterName, MonsterStatus.ROBUSTNESS.ToString());
+        MonsterTraining(MM.MonsterName, MonsterStatus.ROBUSTNESS.ToString());
     }
 
     /// <summary>
@@ -144,20 +144,20 @@ public class Training : MonoBehaviour
     {
         // Branches on MM.MonsterName, not the monsterName argument. A name other than these two
         // cases sets nothing and never calls Train, so no stat, age, fatigue or date changes.
-        switch (this.MM.MonsterName)
+        switch (MM.MonsterName)
         {
             case "BITCOIN":
                 // Bell curve on TrueAge that peaks at 1.0 when TrueAge is 120. At 60 or 180 the
                 // squared distance is 3600, giving exp(-1.8), about 0.165.
-                this.gC = Mathf.Exp(-0.0005F * Mathf.Pow(this.MM.TrueAge - 120, 2));
+                gC = Mathf.Exp(-0.0005F * Mathf.Pow(MM.TrueAge - 120, 2));
                 // Flat bonus of 6 at TrueAge 120, falling with the square of the distance. At 60
                 // or 180 it is 6 - 0.18 = 5.82; at 466 away it drops below zero.
-                this.correction = -0.00005F * Mathf.Pow(this.MM.TrueAge - 120, 2) + 6;
+                correction = -0.00005F * Mathf.Pow(MM.TrueAge - 120, 2) + 6;
                 Train(train);
                 break;
             case "RIPPLE":
-                this.gC = Mathf.Exp(-0.0005F * Mathf.Pow(this.MM.TrueAge - 120, 2));
-                this.correction = -0.00005F * Mathf.Pow(this.MM.TrueAge - 120, 2) + 6;
+                gC = Mathf.Exp(-0.0005F * Mathf.Pow(MM.TrueAge - 120, 2));
+                correction = -0.00005F * Mathf.Pow(MM.TrueAge - 120, 2) + 6;
                 Train(train);
                 break;
         }
@@ -176,43 +176,43 @@ public class Training : MonoBehaviour
                 // The int cast truncates toward zero. For example, aptitude 20, gC 0.5 and
                 // correction 6 give 16, so the gain rarely falls under the correction when gC is
                 // small.
-                this.lifeGC = (int)(this.MM.LifeGCAptitude * this.gC + this.correction);
-                this.MM.Life += this.lifeGC;
+                lifeGC = (int)(MM.LifeGCAptitude * gC + correction);
+                MM.Life += lifeGC;
                 // The old value is read from PlayerPrefs before SetInt below stores the new one,
                 // which gives the "old → new" text. Swapping the two lines would show the new
                 // value on both sides.
-                this.M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "ライフが" + lifeGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.LIFE.ToString()) + " → " + MM.Life);
-                PlayerPrefs.SetInt(MonsterStatus.LIFE.ToString(), this.MM.Life);
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "ライフが" + lifeGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.LIFE.ToString()) + " → " + MM.Life);
+                PlayerPrefs.SetInt(MonsterStatus.LIFE.ToString(), MM.Life);
                 break;
             case MonsterStatus.POWER:
-                this.powerGC = (int)(this.MM.PowerGCAptitude * this.gC + this.correction);
-                this.MM.Power += this.powerGC;
-                this.M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "ちからが" + powerGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.POWER.ToString()) + " → " + MM.Power);
-                PlayerPrefs.SetInt(MonsterStatus.POWER.ToString(), this.MM.Power);
+                powerGC = (int)(MM.PowerGCAptitude * gC + correction);
+                MM.Power += powerGC;
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "ちからが" + powerGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.POWER.ToString()) + " → " + MM.Power);
+                PlayerPrefs.SetInt(MonsterStatus.POWER.ToString(), MM.Power);
                 break;
             case MonsterStatus.WISDOM:
-                this.wisdomGC = (int)(this.MM.WisdomGCAptitude * this.gC + this.correction);
-                this.MM.Wisdom += this.wisdomGC;
-                this.M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "かしこさが" + wisdomGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.WISDOM.ToString()) + " → " + MM.Wisdom);
-                PlayerPrefs.SetInt(MonsterStatus.WISDOM.ToString(), this.MM.Wisdom);
+                wisdomGC = (int)(MM.WisdomGCAptitude * gC + correction);
+                MM.Wisdom += wisdomGC;
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "かしこさが" + wisdomGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.WISDOM.ToString()) + " → " + MM.Wisdom);
+                PlayerPrefs.SetInt(MonsterStatus.WISDOM.ToString(), MM.Wisdom);
                 break;
             case MonsterStatus.HIT:
-                this.hitGC = (int)(this.MM.HitGCAptitude * this.gC + this.correction);
-                this.MM.Hit += this.hitGC;
-                this.M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "命中が" + hitGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.HIT.ToString()) + " → " + MM.Hit);
-                PlayerPrefs.SetInt(MonsterStatus.HIT.ToString(), this.MM.Hit);
+                hitGC = (int)(MM.HitGCAptitude * gC + correction);
+                MM.Hit += hitGC;
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "命中が" + hitGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.HIT.ToString()) + " → " + MM.Hit);
+                PlayerPrefs.SetInt(MonsterStatus.HIT.ToString(), MM.Hit);
                 break;
             case MonsterStatus.AVOIDANCE:
-                this.avoidanceGC = (int)(this.MM.AvoidanceGCAptitude * this.gC + this.correction);
-                this.MM.Avoidance += this.avoidanceGC;
-                this.M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "回避が" + avoidanceGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.AVOIDANCE.ToString()) + " → " + MM.Avoidance);
-                PlayerPrefs.SetInt(MonsterStatus.AVOIDANCE.ToString(), this.MM.Avoidance);
+                avoidanceGC = (int)(MM.AvoidanceGCAptitude * gC + correction);
+                MM.Avoidance += avoidanceGC;
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "回避が" + avoidanceGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.AVOIDANCE.ToString()) + " → " + MM.Avoidance);
+                PlayerPrefs.SetInt(MonsterStatus.AVOIDANCE.ToString(), MM.Avoidance);
                 break;
             case MonsterStatus.ROBUSTNESS:
-                this.robustnessGC = (int)(this.MM.RobustnessGCAptitude * this.gC + this.correction);
-                this.MM.Robustness += this.robustnessGC;
-                this.M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "丈夫さが" + robustnessGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.ROBUSTNESS.ToString()) + " → " + MM.Robustness);
-                PlayerPrefs.SetInt(MonsterStatus.ROBUSTNESS.ToString(), this.MM.Robustness);
+                robustnessGC = (int)(MM.RobustnessGCAptitude * gC + correction);
+                MM.Robustness += robustnessGC;
+                M.Talk(Character.FIA.ToString(), (int)FIA_Face.NATURAL, "丈夫さが" + robustnessGC + "上昇したよ\n" + PlayerPrefs.GetInt(MonsterStatus.ROBUSTNESS.ToString()) + " → " + MM.Robustness);
+                PlayerPrefs.SetInt(MonsterStatus.ROBUSTNESS.ToString(), MM.Robustness);
                 break;
         }
         // Must run before Condition, so that condition is computed from this week's raised fatigue
@@ -229,7 +229,7 @@ public class Training : MonoBehaviour
     public void FaildTrain()
     {
         // A failure still ages the monster and adds fatigue and stress, exactly as a success does.
-        this.M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD, "失敗したみたいだね");
+        M.Talk(Character.FIA.ToString(), (int)FIA_Face.SAD, "失敗したみたいだね");
         FatigueStressAge();
         Condition();
         D.TrainingAddDate();
@@ -246,8 +246,8 @@ public class Training : MonoBehaviour
         {
             MM.Age += 1;
             MM.TrueAge += 1;
-            PlayerPrefs.SetInt(MonsterStatus.AGE.ToString(), this.MM.Age);
-            PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), this.MM.TrueAge);
+            PlayerPrefs.SetInt(MonsterStatus.AGE.ToString(), MM.Age);
+            PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), MM.TrueAge);
 
             // When TrueAge reaches Lifespan, both counters step once more, past it, and a death
             // message is logged.
@@ -256,8 +256,8 @@ public class Training : MonoBehaviour
                 MM.Age += 1;
                 MM.TrueAge += 1;
                 Debug.Log(PlayerPrefs.GetString(MonsterStatus.NICKNAME.ToString()) + "は死にました" + MM.Age + "週");
-                PlayerPrefs.SetInt(MonsterStatus.AGE.ToString(), this.MM.Age);
-                PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), this.MM.TrueAge);
+                PlayerPrefs.SetInt(MonsterStatus.AGE.ToString(), MM.Age);
+                PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), MM.TrueAge);
             }
         }
         // The clamp applies only once fatigue is already at or above 100. A value of 95 becomes
@@ -265,24 +265,24 @@ public class Training : MonoBehaviour
         if (MM.Fatigue >= 100)
         {
             MM.Fatigue = 100;
-            PlayerPrefs.SetInt(MonsterStatus.FATIGUE.ToString(), this.MM.Fatigue);
+            PlayerPrefs.SetInt(MonsterStatus.FATIGUE.ToString(), MM.Fatigue);
         }
         else if (MM.Fatigue < 100)
         {
             MM.Fatigue += 10;
-            PlayerPrefs.SetInt(MonsterStatus.FATIGUE.ToString(), this.MM.Fatigue);
+            PlayerPrefs.SetInt(MonsterStatus.FATIGUE.ToString(), MM.Fatigue);
         }
         // Same pattern as fatigue with a step of 5. For example, 98 becomes 103 and is clamped to
         // 100 on the following call.
         if (MM.Stress >= 100)
         {
             MM.Stress = 100;
-            PlayerPrefs.SetInt(MonsterStatus.STRESS.ToString(), this.MM.Stress);
+            PlayerPrefs.SetInt(MonsterStatus.STRESS.ToString(), MM.Stress);
         }
         else if (MM.Stress < 100)
         {
             MM.Stress += 5;
-            PlayerPrefs.SetInt(MonsterStatus.STRESS.ToString(), this.MM.Stress);
+            PlayerPrefs.SetInt(MonsterStatus.STRESS.ToString(), MM.Stress);
         }
     }
 
@@ -293,40 +293,40 @@ public class Training : MonoBehaviour
     {
         // Stress counts double. With both capped at 100 the value is 300; briefly exceeding the
         // caps (105 + 2×103 = 311) falls in the last band.
-        this.condition = this.MM.Fatigue + this.MM.Stress * 2;
+        condition = MM.Fatigue + MM.Stress * 2;
 
         // Below 70 no extra aging happens. Each band is 35 wide, except 245–270, which is 25 wide,
         // and the last band has no top.
-        if (this.condition >= 70 && this.condition < 105)
+        if (condition >= 70 && condition < 105)
         {
             MM.TrueAge += 1;
         }
-        else if (this.condition >= 105 && this.condition < 140)
+        else if (condition >= 105 && condition < 140)
         {
             MM.TrueAge += 2;
         }
-        else if (this.condition >= 140 && this.condition < 175)
+        else if (condition >= 140 && condition < 175)
         {
             MM.TrueAge += 3;
         }
-        else if (this.condition >= 175 && this.condition < 210)
+        else if (condition >= 175 && condition < 210)
         {
             MM.TrueAge += 4;
         }
-        else if (this.condition >= 210 && this.condition < 245)
+        else if (condition >= 210 && condition < 245)
         {
             MM.TrueAge += 5;
         }
-        else if (this.condition >= 245 && this.condition < 270)
+        else if (condition >= 245 && condition < 270)
         {
             MM.TrueAge += 6;
         }
-        else if (this.condition >= 270)
+        else if (condition >= 270)
         {
             MM.TrueAge += 7;
         }
         // Saved every call, even when no band matched, so the stored TrueAge always mirrors
         // MM.TrueAge after a training.
-        PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), this.MM.TrueAge);
+        PlayerPrefs.SetInt(MonsterStatus.TRUE_AGE.ToString(), MM.TrueAge);
     }
 }

@@ -60,9 +60,9 @@ public class TrainingAnimation : MonoBehaviour
 
     private void Start()
     {
-        this.MM = this.gameObject.GetComponent<MyMonster>();
-        T = this.GetComponent<Training>();
-        ST = this.GetComponent<SceneTransition>();
+        MM = gameObject.GetComponent<MyMonster>();
+        T = GetComponent<Training>();
+        ST = GetComponent<SceneTransition>();
 
         // Must be set before SetAnimation, which uses this name to find the monster's child
         // object.
@@ -98,7 +98,7 @@ public class TrainingAnimation : MonoBehaviour
         switch ((MonsterStatus)Enum.Parse(typeof(MonsterStatus), train))
         {
             case MonsterStatus.LIFE:
-                this.T.LifeTraining();
+                T.LifeTraining();
                 break;
             case MonsterStatus.POWER:
                 break;
@@ -107,7 +107,7 @@ public class TrainingAnimation : MonoBehaviour
             case MonsterStatus.HIT:
                 break;
             case MonsterStatus.AVOIDANCE:
-                this.T.AvoidanceTraining();
+                T.AvoidanceTraining();
                 break;
             case MonsterStatus.ROBUSTNESS:
                 break;
@@ -121,10 +121,10 @@ public class TrainingAnimation : MonoBehaviour
     {
         // The parent "Monster" holds the player animator. The monster's own animator sits on a
         // child named exactly after MonsterName, which is activated before its Animator is read.
-        this.player = GameObject.Find("Monster");
-        this.anim = this.player.GetComponent<Animator>();
-        this.player.transform.Find(checkMonsterName).gameObject.SetActive(true);
-        this.mAnim = this.player.transform.Find(checkMonsterName).GetComponent<Animator>();
+        player = GameObject.Find("Monster");
+        anim = player.GetComponent<Animator>();
+        player.transform.Find(checkMonsterName).gameObject.SetActive(true);
+        mAnim = player.transform.Find(checkMonsterName).GetComponent<Animator>();
     }
 
     private IEnumerator TrainingCoroutine()
@@ -135,7 +135,7 @@ public class TrainingAnimation : MonoBehaviour
         // Range(0, 100) yields 0–99. Subtracting the age penalty shifts the roll down, and success
         // is random <= 90. At age 0 the fail chance is 9 in 100. At age 24 the penalty is 4, so
         // the fail chance is 5 in 100. At age 48 or more, only a raw 99 fails, which is 1 in 100.
-        this.random = UnityEngine.Random.Range(0, 100) - (int)((ageForRandom / 48.0f * 8));
+        random = UnityEngine.Random.Range(0, 100) - (int)((ageForRandom / 48.0f * 8));
         switch ((MonsterStatus)Enum.Parse(typeof(MonsterStatus), trainingMenu))
         {
             case MonsterStatus.LIFE:
@@ -144,17 +144,17 @@ public class TrainingAnimation : MonoBehaviour
                 player.transform.position = new Vector3(250, 0.9f, 250);
                 if (random <= 90)
                 {
-                    this.anim.SetTrigger("TrainingLife");
+                    anim.SetTrigger("TrainingLife");
                     yield return new WaitForSeconds(5f);
-                    this.mAnim.SetTrigger("GLAD");
+                    mAnim.SetTrigger("GLAD");
                     yield return new WaitForSeconds(2f);
                     T.LifeTraining();
                 }
                 else
                 {
-                    this.anim.SetTrigger("TrainingLife");
+                    anim.SetTrigger("TrainingLife");
                     yield return new WaitForSeconds(5f);
-                    this.mAnim.SetTrigger("KO");
+                    mAnim.SetTrigger("KO");
                     yield return new WaitForSeconds(2f);
                     T.FaildTrain();
                 }
@@ -183,14 +183,14 @@ public class TrainingAnimation : MonoBehaviour
                 if (random <= 90)
                 {
                     yield return new WaitForSeconds(4f);
-                    this.mAnim.SetTrigger("GLAD");
+                    mAnim.SetTrigger("GLAD");
                     yield return new WaitForSeconds(2f);
                     T.WisdomTraining();
                 }
                 else
                 {
                     yield return new WaitForSeconds(4f);
-                    this.mAnim.SetTrigger("KO");
+                    mAnim.SetTrigger("KO");
                     yield return new WaitForSeconds(2f);
                     T.FaildTrain();
                 }
@@ -200,7 +200,7 @@ public class TrainingAnimation : MonoBehaviour
                 if (random <= 90)
                 {
                     yield return new WaitForSeconds(2f);
-                    this.anim.SetTrigger("TrainingHit");
+                    anim.SetTrigger("TrainingHit");
                     yield return new WaitForSeconds(5f);
                     mAnim.SetTrigger("GLAD");
                     yield return new WaitForSeconds(2f);
@@ -220,7 +220,7 @@ public class TrainingAnimation : MonoBehaviour
                 player.transform.position = new Vector3(250, 1.8f, 250);
                 if (random <= 90)
                 {
-                    this.anim.SetTrigger("TrainingAvoidance");
+                    anim.SetTrigger("TrainingAvoidance");
                     yield return new WaitForSeconds(1.5f);
                     // The next camera is enabled before the current one is disabled, so at least
                     // one camera is active at every cut.
@@ -230,13 +230,13 @@ public class TrainingAnimation : MonoBehaviour
                     mainCamera.transform.Find("Camera3").gameObject.SetActive(true);
                     mainCamera.transform.Find("Camera2").gameObject.SetActive(false);
                     yield return new WaitForSeconds(1.8f);
-                    this.mAnim.SetTrigger("GLAD");
+                    mAnim.SetTrigger("GLAD");
                     yield return new WaitForSeconds(2f);
                     T.AvoidanceTraining();
                 }
                 else
                 {
-                    this.anim.SetTrigger("TrainingAvoidance");
+                    anim.SetTrigger("TrainingAvoidance");
                     yield return new WaitForSeconds(1.5f);
                     mainCamera.transform.Find("Camera2").gameObject.SetActive(true);
                     mainCamera.transform.Find("Main Camera").gameObject.SetActive(false);
@@ -244,7 +244,7 @@ public class TrainingAnimation : MonoBehaviour
                     mainCamera.transform.Find("Camera3").gameObject.SetActive(true);
                     mainCamera.transform.Find("Camera2").gameObject.SetActive(false);
                     yield return new WaitForSeconds(1.8f);
-                    this.mAnim.SetTrigger("KO");
+                    mAnim.SetTrigger("KO");
                     yield return new WaitForSeconds(2f);
                     T.FaildTrain();
                 }
@@ -257,7 +257,7 @@ public class TrainingAnimation : MonoBehaviour
                     mainCamera.transform.Find("Camera2").gameObject.SetActive(true);
                     mainCamera.transform.Find("Main Camera").gameObject.SetActive(false);
                     yield return new WaitForSeconds(1f);
-                    this.anim.SetTrigger("TrainingRobustness");
+                    anim.SetTrigger("TrainingRobustness");
                     yield return new WaitForSeconds(1f);
                     // The path is fixed to the child named BITCOIN. For any other monster, Find
                     // returns null and this line throws a NullReferenceException, ending the
@@ -271,7 +271,7 @@ public class TrainingAnimation : MonoBehaviour
                     mainCamera.transform.Find("Camera4").gameObject.SetActive(true);
                     mainCamera.transform.Find("Camera3").gameObject.SetActive(false);
                     yield return new WaitForSeconds(2f);
-                    this.mAnim.SetTrigger("GLAD");
+                    mAnim.SetTrigger("GLAD");
                     yield return new WaitForSeconds(2f);
                     T.RobustnessTraining();
                 }
@@ -283,7 +283,7 @@ public class TrainingAnimation : MonoBehaviour
                     mainCamera.transform.Find("Camera2").gameObject.SetActive(true);
                     mainCamera.transform.Find("Main Camera").gameObject.SetActive(false);
                     yield return new WaitForSeconds(1f);
-                    this.anim.SetTrigger("TrainingRobustness");
+                    anim.SetTrigger("TrainingRobustness");
                     yield return new WaitForSeconds(1f);
                     player.transform.Find("BITCOIN/Camera").gameObject.SetActive(true);
                     mainCamera.transform.Find("Camera2").gameObject.SetActive(false);
@@ -294,7 +294,7 @@ public class TrainingAnimation : MonoBehaviour
                     mainCamera.transform.Find("Camera4").gameObject.SetActive(true);
                     mainCamera.transform.Find("Camera3").gameObject.SetActive(false);
                     yield return new WaitForSeconds(2f);
-                    this.mAnim.SetTrigger("KO");
+                    mAnim.SetTrigger("KO");
                     yield return new WaitForSeconds(2f);
                     T.FaildTrain();
                 }
@@ -308,6 +308,6 @@ public class TrainingAnimation : MonoBehaviour
         yield return null;
         // This is reached on every path, including when no switch case matched, provided
         // trainingMenu parsed successfully.
-        this.ST.Farm();
+        ST.Farm();
     }
 }
