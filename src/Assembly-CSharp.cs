@@ -127,55 +127,53 @@ public class LoadMonster:UnityEngine.MonoBehaviour
  	/// </summary>
  	public void LoadMonserStatus()
  	{
-		 // The slot digit is taken once here and appended to every key below.
-		 int a = slotNumber;
 		//読込ポケモンの状態を可読化する
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.MONSTER_NAME.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_MONSTER_NAME.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.NICKNAME.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_NICKNAME.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.RANK.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_RANK.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.LIFE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_LIFE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.POWER.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_POWER.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.WISDOM.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_WISDOM.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.HIT.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_HIT.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AVOIDANCE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AVOIDANCE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.ROBUSTNESS.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_ROBUSTNESS.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AGE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.TRUE_AGE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_TRUE_AGE.ToString()+a.ToString()));
-   		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AGE_YEAR.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_YEAR.ToString()+a.ToString()));
- 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AGE_MONTH.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_MONTH.ToString()+a.ToString()));
- 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.LIFESPAN.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_LIFESPAN.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.FATIGUE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_FATIGUE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.STRESS.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_STRESS.ToString()+a.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.MONSTER_NAME.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_MONSTER_NAME.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.NICKNAME.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_NICKNAME.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.RANK.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_RANK.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.LIFE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_LIFE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.POWER.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_POWER.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.WISDOM.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_WISDOM.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.HIT.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_HIT.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AVOIDANCE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AVOIDANCE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.ROBUSTNESS.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_ROBUSTNESS.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AGE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.TRUE_AGE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_TRUE_AGE.ToString()+slotNumber.ToString()));
+   		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AGE_YEAR.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_YEAR.ToString()+slotNumber.ToString()));
+ 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AGE_MONTH.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_MONTH.ToString()+slotNumber.ToString()));
+ 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.LIFESPAN.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_LIFESPAN.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.FATIGUE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_FATIGUE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.STRESS.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_STRESS.ToString()+slotNumber.ToString()));
 
-  		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.LIFE_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_LIFE_GC_APTITUDE.ToString()+a.ToString()));
- 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.POWER_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_POWER_GC_APTITUDE.ToString()+a.ToString()));
- 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.WISDOM_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_WISDOM_GC_APTITUDE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.HIT_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_HIT_GC_APTITUDE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AVOIDANCE_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AVOIDANCE_GC_APTITUDE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.ROBUSTNESS_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_ROBUSTNESS_GC_APTITUDE.ToString()+a.ToString()));
+  		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.LIFE_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_LIFE_GC_APTITUDE.ToString()+slotNumber.ToString()));
+ 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.POWER_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_POWER_GC_APTITUDE.ToString()+slotNumber.ToString()));
+ 		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.WISDOM_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_WISDOM_GC_APTITUDE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.HIT_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_HIT_GC_APTITUDE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.AVOIDANCE_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AVOIDANCE_GC_APTITUDE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.ROBUSTNESS_GC_APTITUDE.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_ROBUSTNESS_GC_APTITUDE.ToString()+slotNumber.ToString()));
 
-  		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.SHORT_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_SHORT_SKILL.ToString()+a.ToString()));
-  		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.MIDDLE_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_MIDDLE_SKILL.ToString()+a.ToString()));
-  		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.LONG_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_LONG_SKILL.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.OUT_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_OUT_SKILL.ToString()+a.ToString()));
+  		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.SHORT_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_SHORT_SKILL.ToString()+slotNumber.ToString()));
+  		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.MIDDLE_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_MIDDLE_SKILL.ToString()+slotNumber.ToString()));
+  		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.LONG_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_LONG_SKILL.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.OUT_SKILL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_OUT_SKILL.ToString()+slotNumber.ToString()));
 		
- 		 UnityEngine.PlayerPrefs.SetFloat(MyMonster.MonsterStatus.AP_SPEED.ToString(),UnityEngine.PlayerPrefs.GetFloat(SaveMonster.Save.SAVE_AP_SPEED.ToString()+a.ToString()));
- 		 UnityEngine.PlayerPrefs.SetFloat(MyMonster.MonsterStatus.MOVE_SPEED.ToString(),UnityEngine.PlayerPrefs.GetFloat(SaveMonster.Save.SAVE_MOVE_SPEED.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.CHECK_RETIRE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_CHECK_RETIRE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.CHECK_REVIVAL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_CHECK_REVIVAL.ToString()+a.ToString()));
+ 		 UnityEngine.PlayerPrefs.SetFloat(MyMonster.MonsterStatus.AP_SPEED.ToString(),UnityEngine.PlayerPrefs.GetFloat(SaveMonster.Save.SAVE_AP_SPEED.ToString()+slotNumber.ToString()));
+ 		 UnityEngine.PlayerPrefs.SetFloat(MyMonster.MonsterStatus.MOVE_SPEED.ToString(),UnityEngine.PlayerPrefs.GetFloat(SaveMonster.Save.SAVE_MOVE_SPEED.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.CHECK_RETIRE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_CHECK_RETIRE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.CHECK_REVIVAL.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_CHECK_REVIVAL.ToString()+slotNumber.ToString()));
 		 
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.NONE_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_NONE_PREFERENCE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.EUR_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_EUR_PREFERENCE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.JPY_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_JPY_PREFERENCE.ToString()+a.ToString()));
-		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.USD_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_USD_PREFERENCE.ToString()+a.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.NONE_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_NONE_PREFERENCE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.EUR_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_EUR_PREFERENCE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.JPY_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_JPY_PREFERENCE.ToString()+slotNumber.ToString()));
+		 UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.USD_PREFERENCE.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_USD_PREFERENCE.ToString()+slotNumber.ToString()));
  		
 		// Each of the 12 player skill entries is keyed by the skill index followed by the slot
 		// digit. For example, skill 3 in slot 7 is read from "SAVE_PLAYER_SKILL37" and written to
 		// the active key "PLAYER_SKILL3", so that the slot suffix is dropped.
 		for(int i = 0; i < 12; i++)
 		{
-			UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.PLAYER_SKILL.ToString()+i.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_PLAYER_SKILL.ToString()+i.ToString()+a.ToString()));
- 		 	UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString()+a.ToString()));
+			UnityEngine.PlayerPrefs.SetString(MyMonster.MonsterStatus.PLAYER_SKILL.ToString()+i.ToString(),UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_PLAYER_SKILL.ToString()+i.ToString()+slotNumber.ToString()));
+ 		 	UnityEngine.PlayerPrefs.SetInt(MyMonster.MonsterStatus.PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString(),UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString()+slotNumber.ToString()));
 		} 		
 		
 		//ワークショップのステータスを読込ポケモンにする
@@ -227,14 +225,12 @@ public class LoadMonster:UnityEngine.MonoBehaviour
 		//慣習的にbuttonObjから選択するボタンの番号をslotNumberObjectに入れる
  		CheckSlotNumber(obj);
  		OpenStatus();
-		// This local copy shadows the field; both hold the same value for the rest of the method.
-		int slotNumber = this.slotNumber;
  		UnityEngine.GameObject.Find("Canvas").transform.Find("Load/LoadPanel/Status/Player/Name/Text").GetComponent<UnityEngine.UI.Text>().text= UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_MONSTER_NAME.ToString()+slotNumber.ToString());
- 		UnityEngine.GameObject.Find("Canvas").transform.Find("Load/LoadPanel/Status/Player/Rank/Text").GetComponent<UnityEngine.UI.Text>().text= UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_NICKNAME.ToString()+this.slotNumber.ToString());
+ 		UnityEngine.GameObject.Find("Canvas").transform.Find("Load/LoadPanel/Status/Player/Rank/Text").GetComponent<UnityEngine.UI.Text>().text= UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_NICKNAME.ToString()+slotNumber.ToString());
  		UnityEngine.GameObject.Find("Canvas").transform.Find("Load/LoadPanel/Status/Player/Rank/Text").GetComponent<UnityEngine.UI.Text>().text= UnityEngine.PlayerPrefs.GetString(SaveMonster.Save.SAVE_RANK.ToString()+slotNumber.ToString());
 		// Shows age as years then months, e.g. year 2 and month 5 show as "2歳5ヶ月". An empty slot
 		// shows "0歳0ヶ月".
-		UnityEngine.GameObject.Find("Canvas").transform.Find("Load/LoadPanel/Status/Player/Age/Text").GetComponent<UnityEngine.UI.Text>().text = UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_YEAR.ToString()+this.slotNumber.ToString()).ToString()+"歳"+UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_MONTH.ToString()+this.slotNumber.ToString()).ToString()+"ヶ月";
+		UnityEngine.GameObject.Find("Canvas").transform.Find("Load/LoadPanel/Status/Player/Age/Text").GetComponent<UnityEngine.UI.Text>().text = UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_YEAR.ToString()+slotNumber.ToString()).ToString()+"歳"+UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_AGE_MONTH.ToString()+slotNumber.ToString()).ToString()+"ヶ月";
 		// Slider values take the stored int as a float. Values outside the slider's range are
 		// clamped by the slider itself.
 		UnityEngine.GameObject.Find("Canvas").transform.Find("Load/LoadPanel/Status/Player/Life").GetComponent<UnityEngine.UI.Slider>().value = UnityEngine.PlayerPrefs.GetInt(SaveMonster.Save.SAVE_LIFE.ToString()+slotNumber.ToString());
@@ -289,50 +285,49 @@ public class LoadMonster:UnityEngine.MonoBehaviour
  	/// </summary>
  	public void DeleteMonserStatus()
  	{
-		 int a = slotNumber;
 		 // The name and nickname must be "NONE" rather than deleted, since "NONE" is the marker
 		 // the empty-slot checks look for.
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_MONSTER_NAME.ToString()+a.ToString(),"NONE");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_NICKNAME.ToString()+a.ToString(),"NONE");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_RANK.ToString()+a.ToString(),string.Empty);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_LIFE.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_POWER.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_WISDOM.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_HIT.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AVOIDANCE.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_ROBUSTNESS.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AGE.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_TRUE_AGE.ToString()+a.ToString(),0);
-		UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AGE_YEAR.ToString()+a.ToString(),0);
- 		UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AGE_MONTH.ToString()+a.ToString(),0);
- 		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_LIFESPAN.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_FATIGUE.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_STRESS.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_LIFE_GC_APTITUDE.ToString()+a.ToString(),0);
- 		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_POWER_GC_APTITUDE.ToString()+a.ToString(),0);
- 		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_WISDOM_GC_APTITUDE.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_HIT_GC_APTITUDE.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AVOIDANCE_GC_APTITUDE.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_ROBUSTNESS_GC_APTITUDE.ToString()+a.ToString(),0);
-  		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_SHORT_SKILL.ToString()+a.ToString(),"NONE");
-  		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_MIDDLE_SKILL.ToString()+a.ToString(),"NONE");
-  		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_LONG_SKILL.ToString()+a.ToString(),"NONE");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_OUT_SKILL.ToString()+a.ToString(),"NONE");
- 		 UnityEngine.PlayerPrefs.SetFloat(SaveMonster.Save.SAVE_AP_SPEED.ToString()+a.ToString(),0);
- 		 UnityEngine.PlayerPrefs.SetFloat(SaveMonster.Save.SAVE_MOVE_SPEED.ToString()+a.ToString(),0);
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_CHECK_RETIRE.ToString()+a.ToString(),"false");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_CHECK_REVIVAL.ToString()+a.ToString(),"false");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_NONE_PREFERENCE.ToString()+a.ToString(),"NONE");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_EUR_PREFERENCE.ToString()+a.ToString(),"NONE");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_JPY_PREFERENCE.ToString()+a.ToString(),"NONE");
-		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_USD_PREFERENCE.ToString()+a.ToString(),"NONE");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_MONSTER_NAME.ToString()+slotNumber.ToString(),"NONE");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_NICKNAME.ToString()+slotNumber.ToString(),"NONE");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_RANK.ToString()+slotNumber.ToString(),string.Empty);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_LIFE.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_POWER.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_WISDOM.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_HIT.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AVOIDANCE.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_ROBUSTNESS.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AGE.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_TRUE_AGE.ToString()+slotNumber.ToString(),0);
+		UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AGE_YEAR.ToString()+slotNumber.ToString(),0);
+ 		UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AGE_MONTH.ToString()+slotNumber.ToString(),0);
+ 		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_LIFESPAN.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_FATIGUE.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_STRESS.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_LIFE_GC_APTITUDE.ToString()+slotNumber.ToString(),0);
+ 		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_POWER_GC_APTITUDE.ToString()+slotNumber.ToString(),0);
+ 		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_WISDOM_GC_APTITUDE.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_HIT_GC_APTITUDE.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_AVOIDANCE_GC_APTITUDE.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_ROBUSTNESS_GC_APTITUDE.ToString()+slotNumber.ToString(),0);
+  		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_SHORT_SKILL.ToString()+slotNumber.ToString(),"NONE");
+  		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_MIDDLE_SKILL.ToString()+slotNumber.ToString(),"NONE");
+  		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_LONG_SKILL.ToString()+slotNumber.ToString(),"NONE");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_OUT_SKILL.ToString()+slotNumber.ToString(),"NONE");
+ 		 UnityEngine.PlayerPrefs.SetFloat(SaveMonster.Save.SAVE_AP_SPEED.ToString()+slotNumber.ToString(),0);
+ 		 UnityEngine.PlayerPrefs.SetFloat(SaveMonster.Save.SAVE_MOVE_SPEED.ToString()+slotNumber.ToString(),0);
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_CHECK_RETIRE.ToString()+slotNumber.ToString(),"false");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_CHECK_REVIVAL.ToString()+slotNumber.ToString(),"false");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_NONE_PREFERENCE.ToString()+slotNumber.ToString(),"NONE");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_EUR_PREFERENCE.ToString()+slotNumber.ToString(),"NONE");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_JPY_PREFERENCE.ToString()+slotNumber.ToString(),"NONE");
+		 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_USD_PREFERENCE.ToString()+slotNumber.ToString(),"NONE");
 
 		// Covers the same 12 skill indices that LoadMonserStatus copies. Changing one loop count
 		// without the other leaves stale or unread skill entries.
 		for(int i = 0; i < 12; i++)
 		{
-			 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_PLAYER_SKILL.ToString()+i.ToString()+a.ToString(),"NONE");
-			 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString()+a.ToString(),0);
+			 UnityEngine.PlayerPrefs.SetString(SaveMonster.Save.SAVE_PLAYER_SKILL.ToString()+i.ToString()+slotNumber.ToString(),"NONE");
+			 UnityEngine.PlayerPrefs.SetInt(SaveMonster.Save.SAVE_PLAYER_SKILL_USE_NUMBER.ToString()+i.ToString()+slotNumber.ToString(),0);
 		}
  	}
 	

@@ -94,11 +94,11 @@ public class BattleSkillChangeColor : MonoBehaviour
         shortSkillText2 = GameObject.Find("Canvas").transform.Find("SkillButton2/Short/Text").GetComponent<Text>();
         middleSkillText2 = GameObject.Find("Canvas").transform.Find("SkillButton2/Middle/Text").GetComponent<Text>();
         longSkillText2 = GameObject.Find("Canvas").transform.Find("SkillButton2/Long/Text").GetComponent<Text>();
-        skillNameImage = GameObject.Find("Canvas").transform.Find("SkillName").GetComponent<Image>(); ;
+        skillNameImage = GameObject.Find("Canvas").transform.Find("SkillName").GetComponent<Image>();
         shortButtonImage = GameObject.Find("Canvas").transform.Find("SkillButton/Short").GetComponent<Image>();
         middleButtonImage = GameObject.Find("Canvas").transform.Find("SkillButton/Middle").GetComponent<Image>();
         longButtonImage = GameObject.Find("Canvas").transform.Find("SkillButton/Long").GetComponent<Image>();
-        skillNameImage2 = GameObject.Find("Canvas").transform.Find("SkillName2").GetComponent<Image>(); ;
+        skillNameImage2 = GameObject.Find("Canvas").transform.Find("SkillName2").GetComponent<Image>();
         shortButtonImage2 = GameObject.Find("Canvas").transform.Find("SkillButton2/Short").GetComponent<Image>();
         middleButtonImage2 = GameObject.Find("Canvas").transform.Find("SkillButton2/Middle").GetComponent<Image>();
         longButtonImage2 = GameObject.Find("Canvas").transform.Find("SkillButton2/Long").GetComponent<Image>();

@@ -111,9 +111,8 @@ public class EnemyBitcoin : MonoBehaviour
         PlayerPrefs.SetInt ((EnemyBitcoin.EnemyStatus.AGE2).ToString (), 1);                        // ねんれい
 
         // Skill slot keys come from EnemyMonster.EnemyStatus rather than this class's enum, so
-        // they are shared with other enemy types. The extra ToString on a string returns the same
-        // text.
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.PRESS).ToString ());        // スキル(近)
+        // they are shared with other enemy types.
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.PRESS).ToString ());        // スキル(近)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.TACKLE).ToString ());     // スキル(中)
         // NONE is written, rather than leaving the key alone, so a slot filled by an earlier,
         // stronger setup is cleared.
@@ -142,7 +141,7 @@ public class EnemyBitcoin : MonoBehaviour
 
         PlayerPrefs.SetInt ((EnemyBitcoin.EnemyStatus.AGE2).ToString (), 1);                        // ねんれい
 
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.PRESS).ToString ());    // スキル(近)
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.PRESS).ToString ());    // スキル(近)
         // From rank D on, every slot uses skills that the player's unlock rules place behind
         // prior-skill conditions. For example, FIRE_TACKLE needs TACKLE and EXPLOSION used.
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.FIRE_TACKLE).ToString ()); // スキル(中)
@@ -169,7 +168,7 @@ public class EnemyBitcoin : MonoBehaviour
 
         PlayerPrefs.SetInt ((EnemyBitcoin.EnemyStatus.AGE2).ToString (), 1);                        // ねんれい
 
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.PRESS).ToString ());    // スキル(近)
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.PRESS).ToString ());    // スキル(近)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.PLASMA).ToString ());     // スキル(中)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.LONG_SKILL2).ToString (), (BITCOIN_Skill.EXPLOSION).ToString ());     // スキル(遠)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.OUT_SKILL2).ToString (), (BITCOIN_Skill.NONE).ToString ());         // スキル(必殺)
@@ -193,7 +192,7 @@ public class EnemyBitcoin : MonoBehaviour
 
         PlayerPrefs.SetInt ((EnemyBitcoin.EnemyStatus.AGE2).ToString (), 1);                        // ねんれい
 
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.PLASMA_TACKLE).ToString ());   // スキル(近)
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.PLASMA_TACKLE).ToString ());   // スキル(近)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.PLASMA).ToString ());       // スキル(中)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.LONG_SKILL2).ToString (), (BITCOIN_Skill.MEGA_PRESS).ToString ());     // スキル(遠)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.OUT_SKILL2).ToString (), (BITCOIN_Skill.NONE).ToString ());           // スキル(必殺)
@@ -218,7 +217,7 @@ public class EnemyBitcoin : MonoBehaviour
 
         PlayerPrefs.SetInt ((EnemyBitcoin.EnemyStatus.AGE2).ToString (), 1);                        // ねんれい
 
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.PLASMA_TACKLE).ToString ());     // スキル(近)
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.PLASMA_TACKLE).ToString ());     // スキル(近)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.TERA_PRESS).ToString ());     // スキル(中)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.LONG_SKILL2).ToString (), (BITCOIN_Skill.METEO).ToString ());          // スキル(遠)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.OUT_SKILL2).ToString (), (BITCOIN_Skill.NONE).ToString ());           // スキル(必殺)
@@ -245,7 +244,7 @@ public class EnemyBitcoin : MonoBehaviour
 
         // The top rank uses the three strongest skills, each needing 5000 experience on the player
         // side.
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.METEO_TACKLE).ToString ());   // スキル(近)
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.METEO_TACKLE).ToString ());   // スキル(近)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.TERA_PRESS).ToString ());     // スキル(中)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.LONG_SKILL2).ToString (), (BITCOIN_Skill.METEO_PRESS).ToString ());      // スキル(遠)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.OUT_SKILL2).ToString (), (BITCOIN_Skill.NONE).ToString ());           // スキル(必殺)
@@ -271,7 +270,7 @@ public class EnemyBitcoin : MonoBehaviour
 
         PlayerPrefs.SetInt ((EnemyBitcoin.EnemyStatus.AGE2).ToString (), 1);                        // ねんれい
 
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.PRESS).ToString ());    // スキル(近)
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.PRESS).ToString ());    // スキル(近)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.PLASMA).ToString ());     // スキル(中)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.LONG_SKILL2).ToString (), (BITCOIN_Skill.EXPLOSION).ToString ());     // スキル(遠)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.OUT_SKILL2).ToString (), (BITCOIN_Skill.NONE).ToString ());         // スキル(必殺)
@@ -297,7 +296,7 @@ public class EnemyBitcoin : MonoBehaviour
 
         PlayerPrefs.SetInt ((EnemyBitcoin.EnemyStatus.AGE2).ToString (), 1);                        // ねんれい
 
-        PlayerPrefs.SetString (((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString ()).ToString (), (BITCOIN_Skill.METEO_TACKLE).ToString ());   // スキル(近)
+        PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.SHORT_SKILL2).ToString (), (BITCOIN_Skill.METEO_TACKLE).ToString ());   // スキル(近)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.MIDDLE_SKILL2).ToString (), (BITCOIN_Skill.TERA_PRESS).ToString ());     // スキル(中)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.LONG_SKILL2).ToString (), (BITCOIN_Skill.METEO_PRESS).ToString ());      // スキル(遠)
         PlayerPrefs.SetString ((EnemyMonster.EnemyStatus.OUT_SKILL2).ToString (), (BITCOIN_Skill.NONE).ToString ());           // スキル(必殺)

@@ -211,7 +211,7 @@ public class EntranceTalk : MonoBehaviour
         // The coroutine then blocks until a question button sets choiceTalk.
         OpenQuestionPanel();
 
-        yield return new WaitUntil(() => { bool yes = true; return choiceTalk == yes; });
+        yield return new WaitUntil(() => choiceTalk);
         yield return null;
 
         //質問回答後
@@ -412,7 +412,7 @@ public class EntranceTalk : MonoBehaviour
         yield return null;
         // The shared input form is relabelled as the monster registration form before it opens.
         // The scene needs a Canvas with an InputForm/Text child.
-        var title = GameObject.Find("Canvas").transform.Find("InputForm/Text").GetComponent<Text>().text = "モンスター登録書";
+        GameObject.Find("Canvas").transform.Find("InputForm/Text").GetComponent<Text>().text = "モンスター登録書";
         // As with the player name, the flag is set first and cleared by the form when the name is
         // entered.
         EIF.OnMonsterNameInputForm = true;

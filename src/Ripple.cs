@@ -364,9 +364,9 @@ public class Ripple : MonoBehaviour
                 {
                     BAP.GetAP -= 28;
                     BA.Animations(BS.NowSkill);
-                    GameObject skill = GameObject.Find($"Monster").transform.Find("RIPPLE/Skill").gameObject;
+                    GameObject skill = GameObject.Find("Monster").transform.Find("RIPPLE/Skill").gameObject;
                     GameObject plasma = skill.transform.Find("PLASMA").gameObject;
-                    GameObject explosion = GameObject.Find($"Monster").transform.Find("Skill/EXPLOSION").gameObject;
+                    GameObject explosion = GameObject.Find("Monster").transform.Find("Skill/EXPLOSION").gameObject;
                     // The plasma starts at this monster's position and the explosion is pre-placed
                     // at the target. The explosion is only activated on a hit.
                     skill.transform.position = new Vector3(BC.PlayerPosition.x, BC.PlayerPosition.y, BC.PlayerPosition.z);

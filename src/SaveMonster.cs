@@ -156,7 +156,6 @@ public class SaveMonster : MonoBehaviour
     public void SaveMonserStatus()
     {
         //必要なパラメータをセーブ
-        var slotNumber = this.slotNumber;
 
         PlayerPrefs.SetString(Save.SAVE_MONSTER_NAME.ToString() + slotNumber.ToString(), MM.MonsterName);
         PlayerPrefs.SetString(Save.SAVE_NICKNAME.ToString() + slotNumber.ToString(), MM.Nickname);

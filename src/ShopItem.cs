@@ -370,7 +370,7 @@ public class ShopItem : MonoBehaviour
 			for(int i = 0; i < number; i++)
 			{
 				var moneyPrefab = (GameObject)Resources.Load("ShopItem/MoneyItem/" + moneyItemName);
-				moneyPrefab = Instantiate(moneyPrefab) as GameObject;
+				moneyPrefab = Instantiate(moneyPrefab);
 				moneyPrefab.transform.SetParent(moneyParent.transform, false);
 				moneyPrefab.name = moneyItemName;
 
@@ -387,7 +387,7 @@ public class ShopItem : MonoBehaviour
 			for(int i = 0; i < number; i++)
 			{
 				var goldPrefab = (GameObject)Resources.Load("ShopItem/GoldItem/" + goldItemName);
-				goldPrefab = Instantiate(goldPrefab) as GameObject;
+				goldPrefab = Instantiate(goldPrefab);
 				goldPrefab.transform.SetParent(goldParent.transform, false);
 				goldPrefab.name = goldItemName;
 

@@ -148,7 +148,7 @@ public class UnlockMonsterSkill : MonoBehaviour {
 
         // The slot picked by getSkillNumber must still hold "NONE" for purchase; any other value
         // counts as already learned.
-        if(PlayerPrefs.GetString( MyMonster.MonsterStatus.PLAYER_SKILL.ToString() + string.Empty + PlayerPrefs.GetString("getSkillNumber")) == "NONE") reqCheck = true;
+        if(PlayerPrefs.GetString( MyMonster.MonsterStatus.PLAYER_SKILL.ToString() + PlayerPrefs.GetString("getSkillNumber")) == "NONE") reqCheck = true;
         else                                                                                                    reqCheck = false;      
 
         if (reqGem && reqMoney && reqSkillA && reqSkillB && reqCheck){
@@ -211,7 +211,7 @@ public class UnlockMonsterSkill : MonoBehaviour {
     /// getSkillLength + "Skill".
     /// </summary>
     public void SetNewSkill () {
-        PlayerPrefs.SetString( MyMonster.MonsterStatus.PLAYER_SKILL.ToString() + string.Empty + PlayerPrefs.GetString("getSkillNumber"), PlayerPrefs.GetString("getSkillName") );
+        PlayerPrefs.SetString( MyMonster.MonsterStatus.PLAYER_SKILL.ToString() + PlayerPrefs.GetString("getSkillNumber"), PlayerPrefs.GetString("getSkillName") );
         PlayerPrefs.SetString( PlayerPrefs.GetString("getSkillLength") + "Skill", PlayerPrefs.GetString("getSkillName") );
     }
 }
