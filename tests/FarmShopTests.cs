@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Farm jobs 8, 9, 17 and 18: shop items, skills, the time bonus, the "uninstall" button.</summary>
+/// <summary>The Farm's shop items, skills, the time bonus, the "uninstall" button.</summary>
 public class FarmShopTests : GameTest
 {
     const string Contents = "Canvas/Item/Use/{0}ScrollView/Viewport/Contents";
